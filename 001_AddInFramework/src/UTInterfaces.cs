@@ -357,6 +357,16 @@ namespace AddInFramework
         DateTime Date { get; }
     }
 
+    public interface IHistoricData
+    {
+        DateTime Date { get; }
+        double Open { get; }
+        double High { get; }
+        double Low { get; }
+        double Close { get; }
+        double Volume { get; }
+    }
+
     public interface IRSS2Item
     {
         string Title { get; }

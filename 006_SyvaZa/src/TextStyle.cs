@@ -7,6 +7,7 @@ namespace SyvaZa
     {
         Normal,
         Positive,
-        Negative
+        Negative,
+        Default
     }
 }

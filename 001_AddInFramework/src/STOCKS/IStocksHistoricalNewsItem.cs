@@ -1,0 +1,6 @@
+namespace AddInFramework.STOCKS
+{
+    public interface IStocksHistoricalNewsItem
+    {
+    }
+}
