@@ -53,9 +53,7 @@ namespace JalnoRex.ORM
                     foreach (DataRow row in cachedData.Tables["Rate"].AsEnumerable())
                     {
                         SymbolRate rate = new SymbolRate();
-                        // The symbol is read from the Name column of the Rate table, though
-                        // inserts write a Symbol column.
-                        rate.Symbol = row.Field<String>("Name");
+                        rate.Symbol = row.Field<String>("Symbol");
                         rate.Moment = row.Field<DateTime>("Moment");
                         // Prices are stored as Double and converted to Decimal, so binary rounding
                         // of the stored value carries over.

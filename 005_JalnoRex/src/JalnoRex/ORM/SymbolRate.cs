@@ -143,6 +143,22 @@ namespace JalnoRex.ORM
         }
 
         /// <summary>
+        /// Возвращает режим торговли: разрешена ли торговля инструментом (максимальный размер лота больше нуля).
+        /// </summary>
+        public Boolean TradeMode
+        {
+            get { return _maxLot > 0; }
+        }
+
+        /// <summary>
+        /// Возвращает объем сделки: размер лота.
+        /// </summary>
+        public Decimal TradeVolume
+        {
+            get { return _lotSize; }
+        }
+
+        /// <summary>
         /// Возвращает строковое представление текущего объекта.
         /// </summary>
         /// <returns>Строковое представление текущего объекта.</returns>
