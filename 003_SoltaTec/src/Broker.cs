@@ -42,7 +42,7 @@ namespace SoltaTec
 
         private const string InvalidPassword = "Invalid password.\n\rAction aborted.";
         private const string WebServiceError = "Webservice is not available.";
-        private const string CheckOwnerUrl = "http://fx.vendor.example/fx/mt1fx.aspx";
+        private static readonly string CheckOwnerUrl = Properties.Settings.Default.CheckOwnerUrl;
         private const string HelpFileName = "Help\\ForexHelp.chm";
 
         private readonly Guid _guid = Guid.NewGuid();
@@ -242,17 +242,17 @@ namespace SoltaTec
             {
                 return new[]
                 {
-                    ChartPeriodicity.OneMinute, ChartPeriodicity.FiveMinute,
-                    ChartPeriodicity.FifteenMinute, ChartPeriodicity.ThirtyMinute,
-                    ChartPeriodicity.OneHour, ChartPeriodicity.DailyMinute,
-                    ChartPeriodicity.WeeklyMinute, ChartPeriodicity.MonthlyMinute
+                    ChartPeriodicity.Minute, ChartPeriodicity.Minutes5,
+                    ChartPeriodicity.Minutes15, ChartPeriodicity.Minutes30,
+                    ChartPeriodicity.Hour, ChartPeriodicity.Day,
+                    ChartPeriodicity.Week, ChartPeriodicity.Month
                 };
             }
         }
 
         public ChartPeriodicity DefaultPeriodicity
         {
-            get { return ChartPeriodicity.FifteenMinute; }
+            get { return ChartPeriodicity.Minutes15; }
         }
 
         public IActionResponse CancelOrder(string orderId)
@@ -366,7 +366,7 @@ namespace SoltaTec
 
             if (CheckPassword())
             {
-                var obasis = orderBasis == OrderBasis.Take ? "T" : "S";
+                var obasis = orderBasis == OrderBasis.Limit ? "T" : "S";
                 var sprice = price.ToString(CultureInfo.InvariantCulture);
 
                 try
@@ -405,7 +405,7 @@ namespace SoltaTec
 
             if (CheckPassword())
             {
-                var obasis = orderBasis == OrderBasis.Take ? "T" : "S";
+                var obasis = orderBasis == OrderBasis.Limit ? "T" : "S";
                 var sprice = price.ToString(CultureInfo.InvariantCulture);
 
                 try
@@ -524,13 +524,13 @@ namespace SoltaTec
             {
                 var sa = amount.ToString(CultureInfo.InvariantCulture);
                 var sprice = price.ToString(CultureInfo.InvariantCulture);
-                var obasis = orderBasis == OrderBasis.Take ? "T" : "S";
+                var obasis = orderBasis == OrderBasis.Limit ? "T" : "S";
                 var bs = buySell == BuySellMode.Buy ? "B" : "S";
 
                 try
                 {
                     var messg = buySell == BuySellMode.Buy ? "Buy " : "Sell ";
-                    messg += orderBasis == OrderBasis.Take ? "Limit" : "Stop";
+                    messg += orderBasis == OrderBasis.Limit ? "Limit" : "Stop";
 
                     if (AccountType == AccountType.Demo)
                     {
@@ -575,7 +575,7 @@ namespace SoltaTec
             {
                 var sa = amount.ToString(CultureInfo.InvariantCulture);
                 var sprice = price.ToString(CultureInfo.InvariantCulture);
-                var obasis = orderBasis == OrderBasis.Take ? "T" : "S";
+                var obasis = orderBasis == OrderBasis.Limit ? "T" : "S";
                 var bs = buySell == BuySellMode.Buy ? "B" : "S";
 
                 try
@@ -620,11 +620,11 @@ namespace SoltaTec
             {
                 var sa = amount.ToString(CultureInfo.InvariantCulture);
                 var sprice = price.ToString(CultureInfo.InvariantCulture);
-                var obasis = orderBasis == OrderBasis.Take ? "T" : "S";
+                var obasis = orderBasis == OrderBasis.Limit ? "T" : "S";
                 var bs = buySell == BuySellMode.Buy ? "B" : "S";
                 var sa1 = amount1.ToString(CultureInfo.InvariantCulture);
                 var sprice1 = price1.ToString(CultureInfo.InvariantCulture);
-                var obasis1 = orderBasis1 == OrderBasis.Take ? "T" : "S";
+                var obasis1 = orderBasis1 == OrderBasis.Limit ? "T" : "S";
                 var bs1 = buySell1 == BuySellMode.Buy ? "B" : "S";
 
                 try
@@ -671,11 +671,11 @@ namespace SoltaTec
             {
                 var sa = amount.ToString(CultureInfo.InvariantCulture);
                 var sprice = price.ToString(CultureInfo.InvariantCulture);
-                var obasis = orderBasis == OrderBasis.Take ? "T" : "S";
+                var obasis = orderBasis == OrderBasis.Limit ? "T" : "S";
                 var bs = buySell == BuySellMode.Buy ? "B" : "S";
                 var sa1 = amount1.ToString(CultureInfo.InvariantCulture);
                 var sprice1 = price1.ToString(CultureInfo.InvariantCulture);
-                var obasis1 = orderBasis1 == OrderBasis.Take ? "T" : "S";
+                var obasis1 = orderBasis1 == OrderBasis.Limit ? "T" : "S";
                 var bs1 = buySell1 == BuySellMode.Buy ? "B" : "S";
 
                 try
@@ -722,11 +722,11 @@ namespace SoltaTec
             {
                 var sa = amount.ToString(CultureInfo.InvariantCulture);
                 var sprice = price.ToString(CultureInfo.InvariantCulture);
-                var obasis = orderBasis == OrderBasis.Take ? "T" : "S";
+                var obasis = orderBasis == OrderBasis.Limit ? "T" : "S";
                 var bs = buySell == BuySellMode.Buy ? "B" : "S";
                 var sa1 = amount1.ToString(CultureInfo.InvariantCulture);
                 var sprice1 = price1.ToString(CultureInfo.InvariantCulture);
-                var obasis1 = orderBasis1 == OrderBasis.Take ? "T" : "S";
+                var obasis1 = orderBasis1 == OrderBasis.Limit ? "T" : "S";
                 var bs1 = buySell1 == BuySellMode.Buy ? "B" : "S";
 
                 try
@@ -773,11 +773,11 @@ namespace SoltaTec
             {
                 var sa = amount.ToString(CultureInfo.InvariantCulture);
                 var sprice = price.ToString(CultureInfo.InvariantCulture);
-                var obasis = orderBasis == OrderBasis.Take ? "T" : "S";
+                var obasis = orderBasis == OrderBasis.Limit ? "T" : "S";
                 var bs = buySell == BuySellMode.Buy ? "B" : "S";
                 var sa1 = amount1.ToString(CultureInfo.InvariantCulture);
                 var sprice1 = price1.ToString(CultureInfo.InvariantCulture);
-                var obasis1 = orderBasis1 == OrderBasis.Take ? "T" : "S";
+                var obasis1 = orderBasis1 == OrderBasis.Limit ? "T" : "S";
                 var bs1 = buySell1 == BuySellMode.Buy ? "B" : "S";
 
                 try
@@ -825,15 +825,15 @@ namespace SoltaTec
             {
                 var sa = amount.ToString(CultureInfo.InvariantCulture);
                 var sprice = price.ToString(CultureInfo.InvariantCulture);
-                var obasis = orderBasis == OrderBasis.Take ? "T" : "S";
+                var obasis = orderBasis == OrderBasis.Limit ? "T" : "S";
                 var bs = buySell == BuySellMode.Buy ? "B" : "S";
                 var sa1 = amount1.ToString(CultureInfo.InvariantCulture);
                 var sprice1 = price1.ToString(CultureInfo.InvariantCulture);
-                var obasis1 = orderBasis1 == OrderBasis.Take ? "T" : "S";
+                var obasis1 = orderBasis1 == OrderBasis.Limit ? "T" : "S";
                 var bs1 = buySell1 == BuySellMode.Buy ? "B" : "S";
                 var sa2 = amount2.ToString(CultureInfo.InvariantCulture);
                 var sprice2 = price2.ToString(CultureInfo.InvariantCulture);
-                var obasis2 = orderBasis2 == OrderBasis.Take ? "T" : "S";
+                var obasis2 = orderBasis2 == OrderBasis.Limit ? "T" : "S";
                 var bs2 = buySell2 == BuySellMode.Buy ? "B" : "S";
 
                 try
@@ -881,15 +881,15 @@ namespace SoltaTec
             {
                 var sa = amount.ToString(CultureInfo.InvariantCulture);
                 var sprice = price.ToString(CultureInfo.InvariantCulture);
-                var obasis = orderBasis == OrderBasis.Take ? "T" : "S";
+                var obasis = orderBasis == OrderBasis.Limit ? "T" : "S";
                 var bs = buySell == BuySellMode.Buy ? "B" : "S";
                 var sa1 = amount1.ToString(CultureInfo.InvariantCulture);
                 var sprice1 = price1.ToString(CultureInfo.InvariantCulture);
-                var obasis1 = orderBasis1 == OrderBasis.Take ? "T" : "S";
+                var obasis1 = orderBasis1 == OrderBasis.Limit ? "T" : "S";
                 var bs1 = buySell1 == BuySellMode.Buy ? "B" : "S";
                 var sa2 = amount2.ToString(CultureInfo.InvariantCulture);
                 var sprice2 = price2.ToString(CultureInfo.InvariantCulture);
-                var obasis2 = orderBasis2 == OrderBasis.Take ? "T" : "S";
+                var obasis2 = orderBasis2 == OrderBasis.Limit ? "T" : "S";
                 var bs2 = buySell2 == BuySellMode.Buy ? "B" : "S";
 
                 try
@@ -1344,7 +1344,7 @@ namespace SoltaTec
 
                 if (!LoadAuthInfo())
                 {
-                    ConnectionError = ConnectionError.InvalidCredentials;
+                    ConnectionError = ConnectionError.InvalidUserNameAndPassword;
                     ConnectionStatus = ConnectionStatus.Disconnected;
                     Information("Invalid User Name or Password.");
                     return;
@@ -1354,7 +1354,7 @@ namespace SoltaTec
                 LoadIInstrumentSettings();
 
                 var ratesAuth = LoadRatesServerAuth();
-                _rateService.Start(Host, Port, LoadRatesServerAuth(), 10000);
+                _rateService.Start(Host, Port, ratesAuth, 10000);
 
                 if (BaseCurrency == "GBP" && !_rateService.InstrumentsKeys.ContainsKey("GBP/USD"))
                 {
@@ -1385,7 +1385,7 @@ namespace SoltaTec
             }
             catch (Exception ex)
             {
-                ConnectionError = ConnectionError.LostConnection;
+                ConnectionError = ConnectionError.ServerDisconected;
                 ConnectionStatus = ConnectionStatus.Disconnected;
                 Information(ex.Message);
             }
@@ -1403,7 +1403,7 @@ namespace SoltaTec
         private const int ConnectThreadWaitTimeout = 30000;
         private string Host
         {
-            get { return AccountType == AccountType.Demo ? "demoprimary.galtero.com" : "liveprimary.galtero.com"; }
+            get { return AccountType == AccountType.Demo ? Properties.Settings.Default.DemoRatesHost : Properties.Settings.Default.LiveRatesHost; }
         }
         private static int Port
         {
@@ -1415,9 +1415,9 @@ namespace SoltaTec
             {
                 switch (AccountType)
                 {
-                    case AccountType.Real:
+                    case AccountType.LiveUs:
                         return "FRXC";
-                    case AccountType.MICO:
+                    case AccountType.LiveUk:
                         return "GCUK";
                     default:
                         return "COPK";
@@ -1434,7 +1434,7 @@ namespace SoltaTec
 
         private void RateServiceConnectionLost(Exception ex)
         {
-            ConnectionError = ConnectionError.LostConnection;
+            ConnectionError = ConnectionError.ServerDisconected;
             Disconnect();
         }
 
@@ -1560,8 +1560,8 @@ namespace SoltaTec
             qp.AddParam("password", _password);
 
             var url = AccountType == AccountType.Demo
-                          ? "https://demoweb.galtero.com/GainCapitalWebServices/Authenticate/AuthenticationService.asmx/AuthenticateCredentials"
-                          : "https://prodweb.galtero.com/GainCapitalWebServices/Authenticate/AuthenticationService.asmx/AuthenticateCredentials";
+                          ? Properties.Settings.Default.DemoAuthenticationUrl
+                          : Properties.Settings.Default.LiveAuthenticationUrl;
 
             var rq = (HttpWebRequest)WebRequest.Create(Uri.EscapeUriString(url));
             rq.Method = "POST";
@@ -1642,8 +1642,8 @@ namespace SoltaTec
                     if (!account.Success)
                         throw new Exception();
 
-                    _lotSize = account.MaxTradeLots;
-                    _maxLotCount = account.TradeLotSize;
+                    _maxLotCount = account.MaxTradeLots;
+                    _lotSize = account.TradeLotSize;
                     BaseCurrency = account.BaseCCY;
                 }
             }
@@ -1957,7 +1957,7 @@ namespace SoltaTec
                                 OrderId = row[(int)OrdersDsColumns.CustomerOrderReference].ToString(),
                                 ASSP = Converters.ToBool(row[(int)OrdersDsColumns.ASSP]),
                                 OrderBasis = row[(int)OrdersDsColumns.OrderBasis].ToString().ToUpper() == "T"
-                                                 ? OrderBasis.Take : OrderBasis.Stop,
+                                                 ? OrderBasis.Limit : OrderBasis.Stop,
                                 OrderStatus = row[(int)OrdersDsColumns.OrderStatus].ToString(),
                                 BuySell = row[(int)OrdersDsColumns.BuySell].ToString() == "B"
                                               ? BuySellMode.Buy : BuySellMode.Sell,
@@ -1966,7 +1966,7 @@ namespace SoltaTec
                                 OrderType = row[(int)OrdersDsColumns.OrderType].ToString() == "SNG"
                                                 ? ForexOrderType.Single : ForexOrderType.OCO,
                                 Expiry = row[(int)OrdersDsColumns.Expiry].ToString() == "EOD"
-                                             ? ExpiryType.GoodTillCancel : ExpiryType.GoodTillTime,
+                                             ? ExpiryType.EOD : ExpiryType.GTC,
                                 OrderDate = Converters.ToDate(row[(int)OrdersDsColumns.OrderDate].ToString())
                             };
 
@@ -2154,7 +2154,7 @@ namespace SoltaTec
             var dom = new XmlDocument();
             try
             {
-                const string url = "http://download.galtero.com/quotes/idx_gain_capital.xml";
+                var url = Properties.Settings.Default.IndicesUrl;
 
                 dom.Load(url);
 
@@ -2256,7 +2256,7 @@ namespace SoltaTec
         {
             try
             {
-                _news = LoadRSS("http://news.galtero.com/EN/news/content/xml/rss.xml");
+                _news = LoadRSS(Properties.Settings.Default.NewsRssUrl);
 
                 OnNewsChanged();
             }
@@ -2273,7 +2273,7 @@ namespace SoltaTec
         {
             try
             {
-                _commentaries = LoadRSS("http://news.galtero.com/EN/commentary/content/xml/rss.xml");
+                _commentaries = LoadRSS(Properties.Settings.Default.CommentariesRssUrl);
 
                 OnCommentariesChanged();
             }
@@ -2393,21 +2393,21 @@ namespace SoltaTec
         {
             switch (periodicity)
             {
-                case ChartPeriodicity.OneMinute:
+                case ChartPeriodicity.Minute:
                     return ChartTimeInterval.ONE_MINUTE;
-                case ChartPeriodicity.FiveMinute:
+                case ChartPeriodicity.Minutes5:
                     return ChartTimeInterval.FIVE_MINUTE;
-                case ChartPeriodicity.FifteenMinute:
+                case ChartPeriodicity.Minutes15:
                     return ChartTimeInterval.FIFTEEN_MINUTE;
-                case ChartPeriodicity.ThirtyMinute:
+                case ChartPeriodicity.Minutes30:
                     return ChartTimeInterval.THIRTY_MINUTE;
-                case ChartPeriodicity.OneHour:
+                case ChartPeriodicity.Hour:
                     return ChartTimeInterval.ONE_HOUR;
-                case ChartPeriodicity.DailyMinute:
+                case ChartPeriodicity.Day:
                     return ChartTimeInterval.DAILY;
-                case ChartPeriodicity.WeeklyMinute:
+                case ChartPeriodicity.Week:
                     return ChartTimeInterval.WEEKLY;
-                case ChartPeriodicity.MonthlyMinute:
+                case ChartPeriodicity.Month:
                     return ChartTimeInterval.MONTHLY;
                 default:
                     return ChartTimeInterval.FIFTEEN_MINUTE;
@@ -2485,21 +2485,21 @@ namespace SoltaTec
         {
             switch (action)
             {
-                case TradingHotKeysAction.Buy:
+                case TradingHotKeysAction.BuyMarket:
                     var res1 = (ActionResponse) Buy(instrument.Symbol, amount, false);
                     res1.Message = GetConfirmMessage(res1);
                     return res1;
-                case TradingHotKeysAction.Sell:
+                case TradingHotKeysAction.SellMarket:
                     var res2 = (ActionResponse) Sell(instrument.Symbol, amount, false);
                     res2.Message = GetConfirmMessage(res2);
                     return res2;
                 case TradingHotKeysAction.BuyLimit:
-                    return PlaceSingleOrder(instrument.Symbol, expiryTypes, BuySellMode.Buy, amount, price, OrderBasis.Take);
+                    return PlaceSingleOrder(instrument.Symbol, expiryTypes, BuySellMode.Buy, amount, price, OrderBasis.Limit);
                 case TradingHotKeysAction.SellLimit:
-                    return PlaceSingleOrder(instrument.Symbol, expiryTypes, BuySellMode.Sell, amount, price, OrderBasis.Take);
-                case TradingHotKeysAction.BuyStop:
+                    return PlaceSingleOrder(instrument.Symbol, expiryTypes, BuySellMode.Sell, amount, price, OrderBasis.Limit);
+                case TradingHotKeysAction.BuyStopMarket:
                     return PlaceSingleOrder(instrument.Symbol, expiryTypes, BuySellMode.Buy, amount, price, OrderBasis.Stop);
-                case TradingHotKeysAction.SellStop:
+                case TradingHotKeysAction.SellStopMarket:
                     return PlaceSingleOrder(instrument.Symbol, expiryTypes, BuySellMode.Sell, amount, price, OrderBasis.Stop);
                 default:
                     throw new NotSupportedException("DoTradingAction");
@@ -2527,10 +2527,10 @@ namespace SoltaTec
         {
             switch (action)
             {
-                case HotKeysAction.Chart:
-                    ShowChart(instrument.Symbol, ChartType.BarChart, DefaultPeriodicity, string.Empty);
+                case HotKeysAction.ShowChart:
+                    ShowChart(instrument.Symbol, ChartType.Stick, DefaultPeriodicity, string.Empty);
                     break;
-				case HotKeysAction.PlaceSingleOrder:
+				case HotKeysAction.ShowCreateOrder:
                     var form = new EditOrderForm("", false, this);
                     var symbol = string.Empty;
                     if (instrument != null)
@@ -2538,16 +2538,16 @@ namespace SoltaTec
                     form.editOrderControl1.SelectSymbol(symbol);
                     form.ShowDialog(ApplicationManager.ApplicationMainForm);
 					break;
-                case HotKeysAction.News:
+                case HotKeysAction.ShowNews:
 		            ShowNews(null);
 					break;
-				case HotKeysAction.Positions:
+				case HotKeysAction.ShowPositions:
 		            ShowPositions(null);
 					break;
-				case HotKeysAction.PendingOrders:
+				case HotKeysAction.ShowOrders:
 		            ShowOrders(null);
 					break;
-                case HotKeysAction.WatchList:
+                case HotKeysAction.ShowWatchList:
                     ApplicationManager.ShowWatchList();
                     break;
             }
@@ -2581,7 +2581,7 @@ namespace SoltaTec
             catch
             {
                 response.Success = false;
-                response.Message = "Webservise is not available.";
+                response.Message = WebServiceError;
                 return response;
             }
 

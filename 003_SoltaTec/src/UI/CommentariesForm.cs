@@ -119,11 +119,11 @@ namespace SoltaTec.UI
         #endregion
         private void addEventHandlers()
         {
-            _broker.NewsChanged += new EventHandler(_broker_OnNewsChanged);
+            _broker.CommentariesChanged += new EventHandler(_broker_OnCommentariesChanged);
             Commentaries.MouseDown += new MouseEventHandler(Commentaries_MouseDown);
             ThemeManager.ThemeChanged += new EventHandler(ThemeManager_ThemeChanged);
         }
-        private void _broker_OnNewsChanged(object sender, EventArgs e)
+        private void _broker_OnCommentariesChanged(object sender, EventArgs e)
         {
             if (this.InvokeRequired)
                 this.Invoke(new RefreshEC(LoadCommentaries));

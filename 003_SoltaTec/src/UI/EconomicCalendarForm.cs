@@ -365,6 +365,7 @@ namespace SoltaTec.UI
             this.EconomicCalendar.Size = new Size(594, 79);
             this.EconomicCalendar.TabIndex = 2;
             this.EconomicCalendar.Visible = false;
+            this.EconomicCalendar.MouseDown += new MouseEventHandler(this.EconomicCalendar_MouseDown);
             // 
             // lblLoadingData
             // 

@@ -745,10 +745,10 @@ namespace SoltaTec.UI
 			// or OCO, Stop otherwise. The selection then fires ddlOrderBasis_SelectedIndexChanged,
 			// which applies the default pips again.
 			if (IsNewOrder == true && _broker.ApplicationManager != null && _broker.ApplicationManager.Settings != null)
-				if (_broker.ApplicationManager.Settings.DefaultOrderType == (int)Common.OrderType.Market || _broker.ApplicationManager.Settings.DefaultOrderType == (int)Common.OrderType.OneCancelsOther)
-					ddlOrderBasis.SelectedIndex = (int)Common.OrderBasis.Limit;
+				if (_broker.ApplicationManager.Settings.DefaultOrderType == (int)AddInFramework.ForexOrderType.Single || _broker.ApplicationManager.Settings.DefaultOrderType == (int)AddInFramework.ForexOrderType.OCO)
+					ddlOrderBasis.SelectedIndex = (int)AddInFramework.OrderBasis.Limit;
 				else
-					ddlOrderBasis.SelectedIndex = (int)Common.OrderBasis.Stop;
+					ddlOrderBasis.SelectedIndex = (int)AddInFramework.OrderBasis.Stop;
 		}
 
 		
@@ -910,7 +910,7 @@ namespace SoltaTec.UI
 				if (ddlOrderType.SelectedIndex != 1/*OneCancelsOther*/)
 					basePrice = ncbOrderRate.Value;
 				else
-					basePrice = (ddlBuySell.SelectedIndex == (int)Common.BuySellMode.Buy) ? currentInstrument.Ask : currentInstrument.Bid;
+					basePrice = (ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy) ? currentInstrument.Ask : currentInstrument.Bid;
 
 				_ncbOrderRate_1(calcRate(basePrice, ncbPips_1.Value));
 			}
@@ -934,7 +934,7 @@ namespace SoltaTec.UI
 				_ncbDollars(calcDollars(ncbOrderRate.Value));
 			}
 			else
-				_ncbPips(calcPips((ddlBuySell.SelectedIndex == (int)Common.BuySellMode.Buy) ? currentInstrument.Ask : currentInstrument.Bid, ncbOrderRate.Value));
+				_ncbPips(calcPips((ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy) ? currentInstrument.Ask : currentInstrument.Bid, ncbOrderRate.Value));
 
 		}
 
@@ -954,7 +954,7 @@ namespace SoltaTec.UI
 				if (ddlOrderType.SelectedIndex != 1/*OneCancelsOther*/)
 					basePrice = ncbOrderRate.Value;
 				else
-					basePrice = (ddlBuySell.SelectedIndex == (int)Common.BuySellMode.Buy) ? currentInstrument.Ask : currentInstrument.Bid;
+					basePrice = (ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy) ? currentInstrument.Ask : currentInstrument.Bid;
 
 				_ncbPips_1(calcPips(basePrice, ncbOrderRate_1.Value));
 			}
@@ -1032,10 +1032,10 @@ namespace SoltaTec.UI
 			else
 				ddlCurrencyPair.SelectedIndex = 0;
 			
-			ddlExpires.SelectedIndex = (int)Common.ExpiryType.EndOfDay;
+			ddlExpires.SelectedIndex = (int)AddInFramework.ExpiryType.EOD;
 			// The selection is made while handlers are detached, so the order type handler is
 			// called directly to apply the Single defaults.
-			ddlOrderType.SelectedIndex = (int)Common.OrderType.Market;
+			ddlOrderType.SelectedIndex = (int)AddInFramework.ForexOrderType.Single;
 			ddlOrderType_SelectedIndexChanged(null, null);
 			ncbPips.Increment = 1M;
 			ncbPips.DecimalPlaces = 1;
@@ -1087,7 +1087,7 @@ namespace SoltaTec.UI
 			ncbOrderRate_1.Increment = 0.1M / currentInstrument.Point;
 			ddlOrderType.SelectedIndex = 0;
 			ddlOrderType.Enabled = true;
-			ddlExpires.SelectedIndex = (int)Common.ExpiryType.GoodTillCancel;
+			ddlExpires.SelectedIndex = (int)AddInFramework.ExpiryType.GTC;
 			ddlExpires.Enabled = false;
 			ddlOrderBasis.SelectedIndex = 1;
 			ddlOrderBasis.Enabled = true;
@@ -1098,13 +1098,13 @@ namespace SoltaTec.UI
 			// pip signs are flipped. For example, the stop becomes +30 and the limit -30.
 			if (lots < 0)
 			{
-				this.ddlBuySell.SelectedIndex = this.ddlBuySell_1.SelectedIndex = (int)Common.BuySellMode.Buy;
+				this.ddlBuySell.SelectedIndex = this.ddlBuySell_1.SelectedIndex = (int)AddInFramework.BuySellMode.Buy;
 				_ncbPips(DefaultStop * -1);
 				_ncbPips_1(DefaultLimit * -1);
 			}
 			else
 			{
-				this.ddlBuySell.SelectedIndex = this.ddlBuySell_1.SelectedIndex = (int)Common.BuySellMode.Sell;
+				this.ddlBuySell.SelectedIndex = this.ddlBuySell_1.SelectedIndex = (int)AddInFramework.BuySellMode.Sell;
 				_ncbPips(DefaultStop);
 				_ncbPips_1(DefaultLimit);
 			}
@@ -1180,20 +1180,20 @@ namespace SoltaTec.UI
 				switch (Orders.Count)
 				{
 					case 1:
-						this.ddlOrderType.SelectedIndex = (int)Common.OrderType.Market;
+						this.ddlOrderType.SelectedIndex = (int)AddInFramework.ForexOrderType.Single;
 						if (_assp == true)
 						{
 							// A single order tied to a position is shown with a generated opposite
 							// leg on the same side, so a second order can be added as OCO.
 							this.ddlBuySell_1.SelectedIndex = this.ddlBuySell.SelectedIndex;
-							if (this.ddlOrderBasis.SelectedIndex == (int)Common.OrderBasis.Limit)
+							if (this.ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit)
 							{
-								ddlOrderBasis_1.SelectedIndex = (int)Common.OrderBasis.Stop;
+								ddlOrderBasis_1.SelectedIndex = (int)AddInFramework.OrderBasis.Stop;
 								_ncbPips_1(DefaultStop);
 							}
 							else
 							{
-								ddlOrderBasis_1.SelectedIndex = (int)Common.OrderBasis.Limit;
+								ddlOrderBasis_1.SelectedIndex = (int)AddInFramework.OrderBasis.Limit;
 								_ncbPips_1(DefaultLimit);
 							}
 
@@ -1219,13 +1219,13 @@ namespace SoltaTec.UI
 							// With two orders, OCO and IfThen are told apart only by the first
 							// order's OrderType.
 							if (Orders[0].OrderType == AddInFramework.ForexOrderType.OCO)
-								ddlOrderType.SelectedIndex = (int)Common.OrderType.OneCancelsOther;
+								ddlOrderType.SelectedIndex = (int)AddInFramework.ForexOrderType.OCO;
 							else
-								ddlOrderType.SelectedIndex = (int)Common.OrderType.IfThen;
+								ddlOrderType.SelectedIndex = (int)AddInFramework.ForexOrderType.IfThen;
 						}
 						else
 						{
-							this.ddlOrderType.SelectedIndex = (int)Common.OrderType.OneCancelsOther;
+							this.ddlOrderType.SelectedIndex = (int)AddInFramework.ForexOrderType.OCO;
 							this.ddlExpires.Enabled = false;
 							this.ddlBuySell.Enabled = this.ddlBuySell_1.Enabled = false;
 							this.ncbLots.Enabled = this.ncbLots_1.Enabled = false;
@@ -1247,7 +1247,7 @@ namespace SoltaTec.UI
 						this._ncbOrderRate_2(Orders[2].Price);
 						this.ncbOrderRate_2.Increment = inc;
 
-						this.ddlOrderType.SelectedIndex = (int)Common.OrderType.IfThenOco;
+						this.ddlOrderType.SelectedIndex = (int)AddInFramework.ForexOrderType.IfThenOCO;
 						this.ncbOrderRate_1_TextChanged(null, null);
 						this.ncbOrderRate_2_TextChanged(null, null);
 						break;
@@ -1295,41 +1295,41 @@ namespace SoltaTec.UI
 			{
 				switch (this.ddlOrderType.SelectedIndex)
 				{
-					case (int)Common.OrderType.Market:
+					case (int)AddInFramework.ForexOrderType.Single:
 						if (_assp)
 						{
-							this.ddlOrderBasis.SelectedIndex = (int)Common.OrderBasis.Stop;
+							this.ddlOrderBasis.SelectedIndex = (int)AddInFramework.OrderBasis.Stop;
 						}
 						else
 						{
-							this.ddlBuySell.SelectedIndex = (int)Common.BuySellMode.Buy;
-							this.ddlOrderBasis.SelectedIndex = (int)Common.OrderBasis.Limit;
+							this.ddlBuySell.SelectedIndex = (int)AddInFramework.BuySellMode.Buy;
+							this.ddlOrderBasis.SelectedIndex = (int)AddInFramework.OrderBasis.Limit;
 						}
 						break;
-					case (int)Common.OrderType.OneCancelsOther /* OneCancelsOther */:
+					case (int)AddInFramework.ForexOrderType.OCO /* OneCancelsOther */:
 						if (_assp)
 						{
-							this.ddlOrderBasis.SelectedIndex = (int)Common.OrderBasis.Stop;
+							this.ddlOrderBasis.SelectedIndex = (int)AddInFramework.OrderBasis.Stop;
 							// Both legs against a position must close the same amount.
 							this.ncbLots_1.Value = this.ncbLots.Value;
 						}
 						else
 						{
-							this.ddlBuySell.SelectedIndex = (int)Common.BuySellMode.Buy;
-							this.ddlOrderBasis.SelectedIndex = (int)Common.OrderBasis.Limit;
-							this.ddlBuySell_1.SelectedIndex = (int)Common.BuySellMode.Buy;
-							this.ddlOrderBasis_1.SelectedIndex = (int)Common.OrderBasis.Stop;
+							this.ddlBuySell.SelectedIndex = (int)AddInFramework.BuySellMode.Buy;
+							this.ddlOrderBasis.SelectedIndex = (int)AddInFramework.OrderBasis.Limit;
+							this.ddlBuySell_1.SelectedIndex = (int)AddInFramework.BuySellMode.Buy;
+							this.ddlOrderBasis_1.SelectedIndex = (int)AddInFramework.OrderBasis.Stop;
 						}
 
 						break;
 					default:
-						this.ddlBuySell.SelectedIndex = (int)Common.BuySellMode.Buy;
-						this.ddlBuySell_1.SelectedIndex = (int)Common.BuySellMode.Sell;
-						this.ddlBuySell_2.SelectedIndex = (int)Common.BuySellMode.Sell;
+						this.ddlBuySell.SelectedIndex = (int)AddInFramework.BuySellMode.Buy;
+						this.ddlBuySell_1.SelectedIndex = (int)AddInFramework.BuySellMode.Sell;
+						this.ddlBuySell_2.SelectedIndex = (int)AddInFramework.BuySellMode.Sell;
 
-						this.ddlOrderBasis.SelectedIndex = (int)Common.OrderBasis.Limit;
-						this.ddlOrderBasis_1.SelectedIndex = (int)Common.OrderBasis.Stop;
-						this.ddlOrderBasis_2.SelectedIndex = (int)Common.OrderBasis.Limit;
+						this.ddlOrderBasis.SelectedIndex = (int)AddInFramework.OrderBasis.Limit;
+						this.ddlOrderBasis_1.SelectedIndex = (int)AddInFramework.OrderBasis.Stop;
+						this.ddlOrderBasis_2.SelectedIndex = (int)AddInFramework.OrderBasis.Limit;
 						break;
 				}
 				this.Invalidate();
@@ -1351,8 +1351,8 @@ namespace SoltaTec.UI
 		{
 			// Stops price ticks from rewriting these fields while the defaults are being applied.
 			stopRate++;
-			decimal _stop = (decimal)(ddlOrderBasis.SelectedIndex == (int)Common.OrderBasis.Limit ? DefaultLimit : DefaultStop);
-			if (ddlBuySell.SelectedIndex == (int)Common.BuySellMode.Buy)
+			decimal _stop = (decimal)(ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
+			if (ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy)
 				_stop *= -1;
 			_ncbPips(_stop);
 			ncbPips_TextChanged(null, null);
@@ -1365,8 +1365,8 @@ namespace SoltaTec.UI
 		private void OrderParamsChanged_1(object sender, EventArgs e)
 		{
 			stopRate++;
-			decimal _stop = (decimal)(ddlOrderBasis_1.SelectedIndex == (int)Common.OrderBasis.Limit ? DefaultLimit : DefaultStop);
-			if (ddlBuySell_1.SelectedIndex ==  (int)Common.BuySellMode.Buy)
+			decimal _stop = (decimal)(ddlOrderBasis_1.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
+			if (ddlBuySell_1.SelectedIndex ==  (int)AddInFramework.BuySellMode.Buy)
 				_stop *= -1;
 			_ncbPips_1(_stop);
 			ncbPips_1_TextChanged(null, null);
@@ -1379,8 +1379,8 @@ namespace SoltaTec.UI
 		private void OrderParamsChanged_2(object sender, EventArgs e)
 		{
 			stopRate++;
-			decimal _stop = (decimal)(ddlOrderBasis_2.SelectedIndex == (int)Common.OrderBasis.Limit ? DefaultLimit : DefaultStop);
-			if (ddlBuySell_2.SelectedIndex == (int)Common.BuySellMode.Buy )
+			decimal _stop = (decimal)(ddlOrderBasis_2.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
+			if (ddlBuySell_2.SelectedIndex == (int)AddInFramework.BuySellMode.Buy )
 				_stop *= -1;
 			_ncbPips_2(_stop);
 			ncbPips_2_TextChanged(null, null);
@@ -1414,7 +1414,7 @@ namespace SoltaTec.UI
 		private decimal calcDollars(decimal price)
 		{
 			decimal Lots = this.ncbLots.Value * currentInstrument.LotSize;
-			if (ddlBuySell.SelectedIndex == (int)Common.BuySellMode.Buy)
+			if (ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy)
 				Lots *= -1;
 			return (price - this._avPrice) * Lots * currentInstrument.USDPipValue(Lots > 0 ? true : false);
 		}
@@ -1426,7 +1426,7 @@ namespace SoltaTec.UI
 		private decimal calcRateByDollars(decimal dollars)
 		{
 			decimal Lots = this.ncbLots.Value * currentInstrument.LotSize;
-			if (ddlBuySell.SelectedIndex == (int)Common.BuySellMode.Buy)
+			if (ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy)
 				Lots *= -1;
 			return dollars / (Lots * currentInstrument.USDPipValue(Lots > 0 ? true : false)) + this._avPrice;
 		}
@@ -1467,7 +1467,7 @@ namespace SoltaTec.UI
 			picIF1.Visible = picIF2.Visible = false;
 			switch (ddlOrderType.SelectedIndex)
 			{
-				case (int)Common.OrderType.Market:
+				case (int)AddInFramework.ForexOrderType.Single:
 					PointZero = (!_assp) ? new Point(60, 40) : new Point(6, 40);
 					lblBuySell.Visible = true;
 					lblBuySell.Location = PointZero;
@@ -1527,11 +1527,11 @@ namespace SoltaTec.UI
 					lblPips_2.Visible = false;
 					ncbPips_2.Visible = false;
 					break;
-				case (int)Common.OrderType.OneCancelsOther:
-				case (int)Common.OrderType.IfThen:
+				case (int)AddInFramework.ForexOrderType.OCO:
+				case (int)AddInFramework.ForexOrderType.IfThen:
 					if (!_assp)
 					{
-						if (ddlOrderType.SelectedIndex == (int)Common.OrderType.OneCancelsOther)
+						if (ddlOrderType.SelectedIndex == (int)AddInFramework.ForexOrderType.OCO)
 							PointZero = new Point(60, 20);
 						else
 						{
@@ -1578,7 +1578,7 @@ namespace SoltaTec.UI
 					}
 
 					PointZero.Offset(0, 46);
-					if (ddlOrderType.SelectedIndex == (int)Common.OrderType.IfThen)
+					if (ddlOrderType.SelectedIndex == (int)AddInFramework.ForexOrderType.IfThen)
 						PointZero.Offset(60, 0);
 
 					lblBuySell_1.Visible = true;
@@ -1626,7 +1626,7 @@ namespace SoltaTec.UI
 					lblPips_2.Visible = false;
 					ncbPips_2.Visible = false;
 					break;
-				case (int)Common.OrderType.IfThenOco:
+				case (int)AddInFramework.ForexOrderType.IfThenOCO:
 					PointZero = new Point(30, 2);
 					picIF1.Visible = true;
 					picIF1.Location = LocationOffset(PointZero, 10, 40);
@@ -1743,7 +1743,7 @@ namespace SoltaTec.UI
 				AddInFramework.OrderBasis OrderBasis_1, OrderBasis_2;
 				switch (this.ddlOrderType.SelectedIndex)
 				{
-					case (int)Common.OrderType.Market:
+					case (int)AddInFramework.ForexOrderType.Single:
 						BuySell = (AddInFramework.BuySellMode)this.ddlBuySell.SelectedIndex;
 						Lots = this.ncbLots.Value * currentInstrument.LotSize;
 						Rate = ncbOrderRate.Value;
@@ -1761,7 +1761,7 @@ namespace SoltaTec.UI
 								OrderBasis
 							);
 						break;
-					case (int)Common.OrderType.OneCancelsOther:
+					case (int)AddInFramework.ForexOrderType.OCO:
 						BuySell = (AddInFramework.BuySellMode)this.ddlBuySell.SelectedIndex;
 						Lots = this.ncbLots.Value * currentInstrument.LotSize;
 						Rate = ncbOrderRate.Value;
@@ -1802,7 +1802,7 @@ namespace SoltaTec.UI
 								OrderBasis_1
 							);
 						break;
-					case (int)Common.OrderType.IfThen:
+					case (int)AddInFramework.ForexOrderType.IfThen:
 						BuySell = (AddInFramework.BuySellMode)this.ddlBuySell.SelectedIndex;
 						Lots = this.ncbLots.Value * currentInstrument.LotSize;
 						Rate = ncbOrderRate.Value;
@@ -1824,7 +1824,7 @@ namespace SoltaTec.UI
 								OrderBasis_1
 							);
 						break;
-					case (int)Common.OrderType.IfThenOco:
+					case (int)AddInFramework.ForexOrderType.IfThenOCO:
 						BuySell = (AddInFramework.BuySellMode)this.ddlBuySell.SelectedIndex;
 						Lots = this.ncbLots.Value * currentInstrument.LotSize;
 						Rate = ncbOrderRate.Value;
@@ -1896,7 +1896,7 @@ namespace SoltaTec.UI
 
 				switch (this.ddlOrderType.SelectedIndex)
 				{
-					case (int)Common.OrderType.Market:
+					case (int)AddInFramework.ForexOrderType.Single:
 						BuySell = (AddInFramework.BuySellMode)this.ddlBuySell.SelectedIndex;
 						Lots = this.ncbLots.Value * currentInstrument.LotSize;
 						Rate = ncbOrderRate.Value;
@@ -1913,7 +1913,7 @@ namespace SoltaTec.UI
 								Rate,
 								OrderBasis);
 						break;
-					case (int)Common.OrderType.OneCancelsOther:
+					case (int)AddInFramework.ForexOrderType.OCO:
 						BuySell = (AddInFramework.BuySellMode)this.ddlBuySell.SelectedIndex;
 						Lots = this.ncbLots.Value * currentInstrument.LotSize;
 						Rate = ncbOrderRate.Value;
@@ -1954,7 +1954,7 @@ namespace SoltaTec.UI
 								OrderBasis_1
 							);
 						break;
-					case (int)Common.OrderType.IfThen:
+					case (int)AddInFramework.ForexOrderType.IfThen:
 						BuySell = (AddInFramework.BuySellMode)this.ddlBuySell.SelectedIndex;
 						Lots = this.ncbLots.Value * 100000;
 						Rate = ncbOrderRate.Value;
@@ -1976,7 +1976,7 @@ namespace SoltaTec.UI
 								OrderBasis_1
 							);
 						break;
-					case (int)Common.OrderType.IfThenOco:
+					case (int)AddInFramework.ForexOrderType.IfThenOCO:
 						BuySell = (AddInFramework.BuySellMode)this.ddlBuySell.SelectedIndex;
 						Lots = this.ncbLots.Value * 100000;
 						Rate = ncbOrderRate.Value;

@@ -652,7 +652,7 @@ namespace SoltaTec.UI
 		private void cmdShowChart_Click(object sender, System.EventArgs e)
 		{
 			if(selectedSymbol!=string.Empty)
-				_broker.ShowChart(selectedSymbol, AddInFramework.ChartType.Bar, _broker.DefaultPeriodicity, "");
+				_broker.ShowChart(selectedSymbol, AddInFramework.ChartType.Stick, _broker.DefaultPeriodicity, "");
 		}
 
 		private void cmdClosePosition_Click(object sender, System.EventArgs e)
@@ -663,7 +663,7 @@ namespace SoltaTec.UI
 			{
 				if(selectedSymbol==oP.Instrument.Symbol)
 				{
-					if(_broker.ApplicationManager.Settings.ConfirmMessage)
+					if(_broker.ApplicationManager != null && _broker.ApplicationManager.Settings != null && _broker.ApplicationManager.Settings.ConfirmMessage)
 					{
 						DialogResult res=MessageBox.Show("Do you really want to close "+selectedSymbol+" position?", "", MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2);
 						if(res!=DialogResult.Yes) break;
@@ -730,7 +730,7 @@ namespace SoltaTec.UI
 			this.afterCloseALLClick = true;
 			var opList = new List<SoltaTec.Common.OpenPosition>();
 
-			if(_broker.ApplicationManager.Settings.ConfirmMessage)
+			if(_broker.ApplicationManager != null && _broker.ApplicationManager.Settings != null && _broker.ApplicationManager.Settings.ConfirmMessage)
 			{
 				DialogResult res=MessageBox.Show("Do you really want to close all positions?", "", MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button2);
 				if(res!=DialogResult.Yes) return;
@@ -786,9 +786,9 @@ namespace SoltaTec.UI
 
 			if (selectedSymbol != string.Empty)
 			{
-				if (action == AddInFramework.HotKeysAction.DeleteOrderPosition)
+				if (action == AddInFramework.HotKeysAction.Delete)
 					this.cmdClosePosition.PerformClick();
-				else if (action == AddInFramework.HotKeysAction.CreateEditOrderPosition)
+				else if (action == AddInFramework.HotKeysAction.Insert)
 					this.cmdCreateModifyAO.PerformClick();
 				else
 				{

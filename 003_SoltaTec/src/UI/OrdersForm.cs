@@ -9,9 +9,6 @@ using System.Windows.Forms;
 using AddInFramework.FOREX;
 using C1.Win.C1FlexGrid;
 using SoltaTec.Common;
-using SoltaTec.ForexAddIn;
-using AddInCommon;
-using AddInFramework.Custom;
 using SyvaZa;
 
 #endregion
@@ -370,7 +367,7 @@ namespace SoltaTec.UI
               // The price keeps as many decimals as the instrument defines, so "N5" shows 1.23456
               // as "1.23456".
               Orders[orow, "Price"] = p.Price.ToString("N" + p.Instrument.DecimalPlaces);
-              Orders[orow, "Type"] = p.OrderType == ForexOrderType.SimpleOrder ? "SNG" : "OCO";
+              Orders[orow, "Type"] = p.OrderType == ForexOrderType.Single ? "SNG" : "OCO";
               Orders[orow, "Exp."] = p.Expiry.ToString();
               Orders[orow, "OrderDate"] =p.OrderDate;
 
@@ -515,7 +512,7 @@ namespace SoltaTec.UI
 				{
 					if (selectedOrder == p.OrderId)
 					{
-						((IBroker)_broker).ShowChart(p.Instrument.Symbol, ChartType.Bar, _broker.DefaultPeriodicity, "");
+						((IBroker)_broker).ShowChart(p.Instrument.Symbol, ChartType.Stick, _broker.DefaultPeriodicity, "");
 						break;
 					}
 				}

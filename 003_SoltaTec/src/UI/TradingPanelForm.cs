@@ -124,7 +124,7 @@ namespace SoltaTec.UI
         {
             if (_broker != null)
             {
-                Instrument inst = _broker.GetInstrument(Symbol);
+                Instrument inst = (Instrument)_broker.GetInstrument(Symbol);
                 if (inst != null)
                 {
                     WLItem ctrl = new WLItem(inst) { Name = Symbol };

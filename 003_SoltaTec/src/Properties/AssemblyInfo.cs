@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests reach the internal rate stream client and its instruments.
+[assembly: InternalsVisibleTo("Backend.Tests")]
