@@ -6,6 +6,8 @@ using Xunit.Abstractions;
 using Xunit.Sdk;
 
 [assembly: TestFramework("Backend.Tests.ConfiguredTestFramework", "Backend.Tests")]
+// ForexDB's connection is static and the broker stand-in keeps one demo account: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Backend.Tests
 {
