@@ -12,7 +12,7 @@ namespace SoltaTec.UI
     internal partial class CommentariesForm : Form, AddInFramework.IUTForm
     {
         private const string DEFAULT_COLS = "Date\t90\r\nCommentary\t322\r\n";
-        private readonly Broker _broker;
+        protected readonly Broker _broker;
         private readonly Guid _GUID = Guid.NewGuid();
         private Rectangle pos;
         private bool _restored = false;
@@ -20,7 +20,7 @@ namespace SoltaTec.UI
         public CommentariesForm(Broker broker, IEnumerable<AddInFramework.UTParameter> settings)
         {
             InitializeComponent();
-            lblLoadingData.Text = "Downloading FX Market Reports ...";
+            lblLoadingData.Text = "Downloading " + Type + " ...";
             splitContainer1.Visible = false;
 
             _broker = broker;
@@ -87,12 +87,12 @@ namespace SoltaTec.UI
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            Text = "FX Market Reports: " + _broker.LoginName;
+            Text = Type + ": " + _broker.LoginName;
             if (_restored)
                 Bounds = pos;
         }
         public Guid GUID { get { return _GUID; } }
-        public string Type { get { return "FX Market Reports"; } }
+        public virtual string Type { get { return "FX Market Reports"; } }
         public IEnumerable<AddInFramework.UTParameter> State
         {
             get
@@ -119,9 +119,15 @@ namespace SoltaTec.UI
         #endregion
         private void addEventHandlers()
         {
-            _broker.CommentariesChanged += new EventHandler(_broker_OnCommentariesChanged);
+            AddItemsChangedHandler(new EventHandler(_broker_OnCommentariesChanged));
             Commentaries.MouseDown += new MouseEventHandler(Commentaries_MouseDown);
             ThemeManager.ThemeChanged += new EventHandler(ThemeManager_ThemeChanged);
+        }
+        /// <summary>The reports shown; NewsForm shows the news.</summary>
+        protected virtual IEnumerable<AddInFramework.IRSS2Item> Items { get { return _broker.Commentaries; } }
+        protected virtual void AddItemsChangedHandler(EventHandler handler)
+        {
+            _broker.CommentariesChanged += handler;
         }
         private void _broker_OnCommentariesChanged(object sender, EventArgs e)
         {
@@ -183,7 +189,7 @@ namespace SoltaTec.UI
         {
             Commentaries.Redraw = false;
             Commentaries.Rows.Count = 1;
-            foreach (RSSItem c in _broker.Commentaries)
+            foreach (RSSItem c in Items)
             {
                 C1.Win.C1FlexGrid.Row r = Commentaries.Rows.Add();
                 r["Date"] = c.pubDate;
