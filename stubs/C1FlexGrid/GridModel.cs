@@ -339,21 +339,23 @@ namespace C1.Win.C1FlexGrid
         }
     }
 
-    /// <summary>The grid's rows. Fixed rows come first (the header); all rows share one height.</summary>
-    public class RowCollection
+    /// <summary>Rows or columns: setting Count truncates or appends, fixed ones come first.</summary>
+    public abstract class RowColCollection<T>
     {
-        internal readonly List<Row> List = new List<Row>();
-        private readonly C1FlexGrid owner;
-        private int fixedCount = 1;
+        internal readonly List<T> List = new List<T>();
+        internal readonly C1FlexGrid owner;
+        private int fixedCount;
         private int frozen;
-        private int defaultSize = 17;
 
-        internal RowCollection(C1FlexGrid owner)
+        internal RowColCollection(C1FlexGrid owner, int fixedCount)
         {
             this.owner = owner;
+            this.fixedCount = fixedCount;
         }
 
-        /// <summary>Setting it truncates or appends empty rows; fewer rows than Fixed lowers Fixed.</summary>
+        internal abstract T Create(int index);
+
+        /// <summary>Fewer than Fixed lowers Fixed.</summary>
         public int Count
         {
             get { return List.Count; }
@@ -365,14 +367,14 @@ namespace C1.Win.C1FlexGrid
                 }
                 while (List.Count < value)
                 {
-                    List.Add(new Row(owner, List.Count));
+                    List.Add(Create(List.Count));
                 }
                 fixedCount = Math.Min(fixedCount, value);
                 owner.Repaint();
             }
         }
 
-        /// <summary>Setting more fixed rows than there are rows adds rows.</summary>
+        /// <summary>Setting more fixed ones than Count adds to Count.</summary>
         public int Fixed
         {
             get { return fixedCount; }
@@ -387,11 +389,32 @@ namespace C1.Win.C1FlexGrid
             }
         }
 
-        /// <summary>Rows after the fixed ones that stay in view and take the Frozen style.</summary>
+        /// <summary>Those after the fixed ones that stay in view and take the Frozen style.</summary>
         public int Frozen
         {
             get { return frozen; }
             set { frozen = Math.Max(0, value); owner.Repaint(); }
+        }
+
+        public T this[int index]
+        {
+            get { return List[index]; }
+        }
+    }
+
+    /// <summary>The grid's rows. Fixed rows come first (the header); all rows share one height.</summary>
+    public class RowCollection : RowColCollection<Row>
+    {
+        private int defaultSize = 17;
+
+        internal RowCollection(C1FlexGrid owner)
+            : base(owner, 1)
+        {
+        }
+
+        internal override Row Create(int index)
+        {
+            return new Row(owner, index);
         }
 
         /// <summary>Height of every row, in pixels.</summary>
@@ -399,11 +422,6 @@ namespace C1.Win.C1FlexGrid
         {
             get { return defaultSize; }
             set { defaultSize = Math.Max(1, value); owner.Repaint(); }
-        }
-
-        public Row this[int index]
-        {
-            get { return List[index]; }
         }
 
         public Row Add()
@@ -422,62 +440,16 @@ namespace C1.Win.C1FlexGrid
     }
 
     /// <summary>The grid's columns in display order; fixed columns come first.</summary>
-    public class ColumnCollection : IEnumerable
+    public class ColumnCollection : RowColCollection<Column>, IEnumerable
     {
-        private readonly List<Column> list = new List<Column>();
-        private readonly C1FlexGrid owner;
-        private int fixedCount;
-        private int frozen;
-
         internal ColumnCollection(C1FlexGrid owner)
+            : base(owner, 0)
         {
-            this.owner = owner;
         }
 
-        /// <summary>Setting it truncates or appends new columns; fewer columns than Fixed lowers Fixed.</summary>
-        public int Count
+        internal override Column Create(int index)
         {
-            get { return list.Count; }
-            set
-            {
-                if (value < list.Count)
-                {
-                    list.RemoveRange(value, list.Count - value);
-                }
-                while (list.Count < value)
-                {
-                    list.Add(new Column(owner));
-                }
-                fixedCount = Math.Min(fixedCount, value);
-                owner.Repaint();
-            }
-        }
-
-        /// <summary>Setting more fixed columns than there are columns adds columns.</summary>
-        public int Fixed
-        {
-            get { return fixedCount; }
-            set
-            {
-                fixedCount = Math.Max(0, value);
-                if (Count < value)
-                {
-                    Count = value;
-                }
-                owner.Repaint();
-            }
-        }
-
-        /// <summary>Columns after the fixed ones that take the Frozen style.</summary>
-        public int Frozen
-        {
-            get { return frozen; }
-            set { frozen = Math.Max(0, value); owner.Repaint(); }
-        }
-
-        public Column this[int index]
-        {
-            get { return list[index]; }
+            return new Column(owner);
         }
 
         /// <summary>Index of the first column with that Name, or -1.</summary>
@@ -487,12 +459,12 @@ namespace C1.Win.C1FlexGrid
             {
                 return -1;
             }
-            return list.FindIndex(c => c.Name == name);
+            return List.FindIndex(c => c.Name == name);
         }
 
         public IEnumerator GetEnumerator()
         {
-            return list.GetEnumerator();
+            return List.GetEnumerator();
         }
     }
 
