@@ -290,7 +290,8 @@ namespace BrokerServer
                    "</Token><ChartingService>http://127.0.0.1:" + _httpPort + "/chart</ChartingService></AuthResult>";
         }
 
-        // data = SmallCipher("version\tu\tguid\tlogin\taccountType"). Always "not registered".
+        // data = SmallCipher("version\tu\tguid\tlogin\taccountType"). Always "not registered"; the current
+        // version and the vendor's message come from data/vendor.xml where it is there.
         private static string VendorPing(Dictionary<string, string> form)
         {
             var version = "";
@@ -301,8 +302,23 @@ namespace BrokerServer
             catch (Exception)
             {
             }
-            return SmallCipher.encode("<appdata><success>0</success><errordescription>This copy is not registered.</errordescription><currentversion>" +
-                                      SecurityElement.Escape(version) + "</currentversion><canupdate>0</canupdate></appdata>");
+            var current = version;
+            var message = "";
+            var file = Path.Combine(_dataDir, "vendor.xml");
+            if (File.Exists(file))
+            {
+                var vendor = XDocument.Load(file).Root;
+                current = (string)vendor.Attribute("currentVersion");
+                message = (string)vendor.Element("message");
+            }
+            Version sent, now;
+            var canUpdate = Version.TryParse(version, out sent) && Version.TryParse(current, out now) && now > sent;
+            return SmallCipher.encode(new XElement("appdata",
+                new XElement("success", 0),
+                new XElement("errordescription", "This copy is not registered."),
+                new XElement("currentversion", current),
+                new XElement("canupdate", canUpdate ? 1 : 0),
+                new XElement("vendormessage", message)).ToString(SaveOptions.DisableFormatting));
         }
 
         private static string Indices()

@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using AddInFramework;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
@@ -42,5 +46,29 @@ namespace Backend.Tests
     [CollectionDefinition("BrokerServer")]
     public class BrokerServerCollection : ICollectionFixture<BrokerServerFixture>
     {
+    }
+
+    /// <summary>
+    /// The host the tests give a broker that connects: it keeps the vendor message the broker hands
+    /// it at connect, and has no windows.
+    /// </summary>
+    public class TestHost : IApplication
+    {
+        public string VendorMessage;
+
+        public IWin32Window ApplicationMainForm { get { return null; } }
+        public ISetting Settings { get { return null; } }
+        public bool IsInternetConnectionAvailable { get { return true; } }
+        public Dictionary<Guid, IBroker> ConnectedBrokers { get { return new Dictionary<Guid, IBroker>(); } }
+        public void LoadBrokerAsync(string brokerAssembly) { }
+        public void LoadBrokerAsync(string brokerAssembly, XmlElement brokerCredentials, string brokerWorkspace) { }
+        public IBroker CreateBroker(string brokerName) { return null; }
+        public event ConnectedEventHandler BrokerConnected { add { } remove { } }
+        public event DisconnectedEventHandler BrokerDisconnected { add { } remove { } }
+        public HotKeysAction GetActionByHotKey(KeyEventArgs keyEventArgs) { return HotKeysAction.None; }
+        public TradingHotKeysAction GetTradingActionByHotKey(KeyEventArgs keyEventArgs) { return TradingHotKeysAction.None; }
+        public void ShowWatchList() { }
+        public void ShowHotKeysSettings() { }
+        public void ShowVendorMessage(string message) { VendorMessage = message; }
     }
 }

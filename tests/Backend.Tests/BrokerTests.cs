@@ -29,11 +29,11 @@ namespace Backend.Tests
             return broker.Connect(credentials);
         }
 
-        // No host: the broker needs one only for its windows and vendor messages. Waits for the
-        // first load of positions, deals and balance, which the broker starts after the connect.
+        // A host for the vendor message, without windows. Waits for the first load of positions,
+        // deals and balance, which the broker starts after the connect.
         private static Broker Connected(string login = "demo", AccountType account = AccountType.Demo)
         {
-            var broker = new Broker(null);
+            var broker = new Broker(new TestHost());
             var response = Connect(broker, login, login, account);
             Assert.True(response.Success, response.Message);
             Wait(() => broker.Balance.AvailableBP != 0);
@@ -75,11 +75,23 @@ namespace Backend.Tests
                 Assert.Contains("<Account>0</Account>", workspace);
             }
 
-            var refused = new Broker(null);
+            var refused = new Broker(new TestHost());
             Assert.False(Connect(refused, "demo", "wrong", AccountType.Demo).Success);
             Assert.Equal(ConnectionError.InvalidUserNameAndPassword, refused.ConnectionError);
             Assert.Equal(ConnectionStatus.Disconnected, refused.ConnectionStatus);
             refused.Dispose();
+        }
+
+        [Fact]
+        public void ConnectHandsTheHostTheVendorsNewerVersionAndMessage()
+        {
+            // The stand-in's data/vendor.xml names version 1.1.0, newer than the broker's 1.0.90820.
+            using (var broker = Connected())
+            {
+                var message = ((TestHost)broker.ApplicationManager).VendorMessage;
+                Assert.Contains("Version 1.1.0 is now available.", message);
+                Assert.EndsWith("closed for maintenance on Saturdays from 06:00 to 08:00 GMT.", message);
+            }
         }
 
         [Fact]

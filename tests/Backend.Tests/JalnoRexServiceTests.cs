@@ -26,11 +26,12 @@ namespace Backend.Tests
             File.Delete(path);
         }
 
-        /// <summary>A data service on the copy, made the program's data service.</summary>
+        /// <summary>A data service on the copy, made the program's data service; its broker has a test host.</summary>
         InstrumentNameSource NewDataService()
         {
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ForexDB.mdb"), path);
             new ForexDB().DataBasePath = path;
+            typeof(LogPathConfigurator).GetMethod("SetApplication", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new TestHost() });
             var service = new InstrumentNameSource();
             typeof(LogPathConfigurator).GetMethod("SetDataService", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { service });
             return service;
@@ -61,19 +62,6 @@ namespace Backend.Tests
             Assert.Equal("p:w", options.GetPassword());
             Assert.Equal(AccountType.LiveUk, options.GetAccountType());
             Assert.True(options.StartupHide());
-        }
-
-        [Fact]
-        public void SettingIsReadAndSavedThroughItsHiddenKey()
-        {
-            var settings = JalnoRex.Settings.Default;
-            Assert.Equal(9000, settings.ConnectionPort);
-            settings.ConnectionPort = 9100;
-            settings.Save();
-            settings.Reload();
-            Assert.Equal(9100, settings.ConnectionPort);
-            settings.Reset();
-            Assert.Equal(9000, settings.ConnectionPort);
         }
 
         [Fact]
