@@ -154,10 +154,11 @@ namespace BrokerServer
                                                 "ConfirmationNumber", typeof(string), "OrderType", typeof(string), "OrderBasis", typeof(string),
                                                 "Expiry", typeof(string), "OrderStatus", typeof(string), "NumericPrice", typeof(decimal),
                                                 "ASSP", typeof(bool), "TrailingPoints", typeof(int), "CustomerDealReference", typeof(string) },
+                                 // The first leg of an If-Then is reported as a single order: the broker tells an If-Then from an OCO by it.
                                  acc.Orders.SelectMany(o => o.Legs.Select(l => new object[]
                                  {
                                      o.Ref, o.Symbol, l.BuySell, o.Assp ? _market.AsspAmount(acc, o) : l.Amount, l.Rate, o.Date.ToString("s", Inv),
-                                     o.Confirmation.ToString(Inv), o.Type, l.Basis, o.Expiry, l.Group == 0 ? "Active" : "Waiting", l.Rate, o.Assp, 0, ""
+                                     o.Confirmation.ToString(Inv), o.Type == "IFT" && l.Group == 0 ? "SNG" : o.Type, l.Basis, o.Expiry, l.Group == 0 ? "Active" : "Waiting", l.Rate, o.Assp, 0, ""
                                  })));
 
                 case "GetProductSubscriptionRelationshipBlotterDataset":

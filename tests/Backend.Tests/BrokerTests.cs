@@ -1,10 +1,13 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml;
 using AddInFramework;
 using AddInFramework.FOREX;
 using SoltaTec;
+using SoltaTec.UI;
 using Xunit;
 
 namespace Backend.Tests
@@ -199,6 +202,40 @@ namespace Backend.Tests
 
                 Assert.True(broker.Sell(Pair, 10000, false).Success);
                 Wait(() => !broker.OpenPositions.Any());
+            }
+        }
+
+        [Fact]
+        public void TheOrderTicketModifiesAnIfThenAsAnIfThenAndKeepsItsLots()
+        {
+            using (var broker = Connected())
+            {
+                var rate = broker.GetInstrument(Pair).Bid - Far;
+                var moved = rate - 0.0010m;
+                Assert.True(broker.PlaceIfThenOrder(Pair, ExpiryType.GTC, BuySellMode.Buy, 20000, rate, OrderBasis.Limit, BuySellMode.Sell, 20000, rate + 2 * Far, OrderBasis.Limit).Success);
+                var id = Wait(() => broker.Orders.Count() == 2 ? broker.Orders.First().OrderId : null);
+
+                // As the Pending Orders window's Modify: the ticket loads the group (again while the broker refills
+                // its list) and opens it as an If-Then; its message box is closed at once.
+                const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+                Func<object, string, object> field = (owner, name) => owner.GetType().GetField(name, hidden).GetValue(owner);
+                var ticket = Wait(() =>
+                {
+                    var loaded = field(new EditOrderForm(id, true, broker), "editOrderControl1");
+                    return ((ComboBox)field(loaded, "ddlOrderType")).SelectedIndex == (int)ForexOrderType.IfThen ? loaded : null;
+                });
+                var closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                closer.Start();
+                ((NumericUpDown)field(ticket, "ncbOrderRate")).Value = moved;
+                typeof(EditOrderControl).GetMethod("btnAction_Click", hidden).Invoke(ticket, new object[] { null, null });
+                closer.Dispose();
+
+                var legs = Wait(() => broker.Orders.Any(o => o.Price == moved) ? broker.Orders.ToList() : null);
+                Assert.Equal(new[] { moved, rate + 2 * Far }, legs.Select(o => o.Price));
+                Assert.All(legs, o => Assert.Equal(20000, o.Lots));
+                Assert.True(broker.CancelOrder(id).Success);
+                Wait(() => !broker.Orders.Any());
             }
         }
 

@@ -1956,11 +1956,11 @@ namespace SoltaTec.UI
 						break;
 					case (int)AddInFramework.ForexOrderType.IfThen:
 						BuySell = (AddInFramework.BuySellMode)this.ddlBuySell.SelectedIndex;
-						Lots = this.ncbLots.Value * 100000;
+						Lots = this.ncbLots.Value * currentInstrument.LotSize;
 						Rate = ncbOrderRate.Value;
 						OrderBasis = (AddInFramework.OrderBasis)this.ddlOrderBasis.SelectedIndex;
 						BuySell_1 = (AddInFramework.BuySellMode)this.ddlBuySell_1.SelectedIndex;
-						Lots_1 = this.ncbLots_1.Value * 100000;
+						Lots_1 = this.ncbLots_1.Value * currentInstrument.LotSize;
 						Rate_1 = this.ncbOrderRate_1.Value;
 						OrderBasis_1 = (AddInFramework.OrderBasis)this.ddlOrderBasis_1.SelectedIndex;
 						response = (Common.ActionResponse)_broker.ModifyIfThenOrder(
@@ -1978,15 +1978,15 @@ namespace SoltaTec.UI
 						break;
 					case (int)AddInFramework.ForexOrderType.IfThenOCO:
 						BuySell = (AddInFramework.BuySellMode)this.ddlBuySell.SelectedIndex;
-						Lots = this.ncbLots.Value * 100000;
+						Lots = this.ncbLots.Value * currentInstrument.LotSize;
 						Rate = ncbOrderRate.Value;
 						OrderBasis = (AddInFramework.OrderBasis)this.ddlOrderBasis.SelectedIndex;
 						BuySell_1 = (AddInFramework.BuySellMode)this.ddlBuySell_1.SelectedIndex;
-						Lots_1 = this.ncbLots_1.Value * 100000;
+						Lots_1 = this.ncbLots_1.Value * currentInstrument.LotSize;
 						Rate_1 = this.ncbOrderRate_1.Value;
 						OrderBasis_1 = (AddInFramework.OrderBasis)this.ddlOrderBasis_1.SelectedIndex;
 						BuySell_2 = (AddInFramework.BuySellMode)this.ddlBuySell_2.SelectedIndex;
-						Lots_2 = this.ncbLots_2.Value * 100000;
+						Lots_2 = this.ncbLots_2.Value * currentInstrument.LotSize;
 						Rate_2 = this.ncbOrderRate_2.Value;
 						OrderBasis_2 = (AddInFramework.OrderBasis)this.ddlOrderBasis_2.SelectedIndex;
 						response = (Common.ActionResponse)_broker.ModifyIfThenOCOOrder(
