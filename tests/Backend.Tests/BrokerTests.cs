@@ -240,6 +240,23 @@ namespace Backend.Tests
         }
 
         [Fact]
+        public void PositionsAndOrdersReloadAfterTheTransactionsWindowIsClosed()
+        {
+            using (var broker = Connected())
+            {
+                var form = new TransactionsForm(broker, null);
+                form.Show();
+                form.Close();
+
+                var rate = broker.GetInstrument(Pair).Bid - Far;
+                Assert.True(broker.PlaceSingleOrder(Pair, ExpiryType.GTC, BuySellMode.Buy, 10000, rate, OrderBasis.Limit).Success);
+                var order = Wait(() => broker.Orders.SingleOrDefault());
+                Assert.True(broker.CancelOrder(order.OrderId).Success);
+                Wait(() => !broker.Orders.Any());
+            }
+        }
+
+        [Fact]
         public void CalendarIndicesNewsAndCommentariesLoadAtConnect()
         {
             using (var broker = Connected())

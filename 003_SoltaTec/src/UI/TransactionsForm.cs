@@ -123,6 +123,16 @@ namespace SoltaTec.UI
                 Bounds = pos;
         }
 
+        /// <summary>
+        /// A closed form stops listening: its handler would fail the broker's reload of deals and
+        /// with it the reload of positions and orders.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            _broker.TransactionsChanged -= _broker_OnTransactionsChanged;
+            base.OnFormClosed(e);
+        }
+
         #region IUTForm Members
 
         public Guid GUID { get { return _GUID; } }
