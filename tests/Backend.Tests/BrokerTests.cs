@@ -217,18 +217,16 @@ namespace Backend.Tests
 
                 // As the Pending Orders window's Modify: the ticket loads the group (again while the broker refills
                 // its list) and opens it as an If-Then; its message box is closed at once.
-                const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-                Func<object, string, object> field = (owner, name) => owner.GetType().GetField(name, hidden).GetValue(owner);
                 var ticket = Wait(() =>
                 {
-                    var loaded = field(new EditOrderForm(id, true, broker), "editOrderControl1");
-                    return ((ComboBox)field(loaded, "ddlOrderType")).SelectedIndex == (int)ForexOrderType.IfThen ? loaded : null;
+                    var loaded = JalnoRexServiceTests.Field<EditOrderControl>(new EditOrderForm(id, true, broker), "editOrderControl1");
+                    return JalnoRexServiceTests.Field<ComboBox>(loaded, "ddlOrderType").SelectedIndex == (int)ForexOrderType.IfThen ? loaded : null;
                 });
                 var closer = new System.Windows.Forms.Timer { Interval = 200 };
                 closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
                 closer.Start();
-                ((NumericUpDown)field(ticket, "ncbOrderRate")).Value = moved;
-                typeof(EditOrderControl).GetMethod("btnAction_Click", hidden).Invoke(ticket, new object[] { null, null });
+                JalnoRexServiceTests.Field<NumericUpDown>(ticket, "ncbOrderRate").Value = moved;
+                typeof(EditOrderControl).GetMethod("btnAction_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ticket, new object[] { null, null });
                 closer.Dispose();
 
                 var legs = Wait(() => broker.Orders.Any(o => o.Price == moved) ? broker.Orders.ToList() : null);
