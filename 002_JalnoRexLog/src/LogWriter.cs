@@ -59,10 +59,12 @@ namespace JalnoRex.Log
 
         static void InitSystemLogger(string path)
         {
-            // Any failure leaves systemLogWriter unchanged, so writes quietly go to the previous
-            // writer or nowhere.
+            // The previous writer is closed first, so its file can be opened again; a failure after
+            // that leaves the closed writer, and writes quietly go nowhere.
             try
             {
+                if (systemLogWriter != null)
+                    systemLogWriter.Close();
                 FileInfo info = new FileInfo(path);
                 if (!info.Exists)
                 {
@@ -80,8 +82,7 @@ namespace JalnoRex.Log
                     info.Delete();
                     info.Create().Dispose();
                 }                    
-                // Opening in append mode keeps earlier lines; setting the path again opens a new
-                // writer without closing the old one.
+                // Opening in append mode keeps earlier lines.
                 systemLogWriter = new StreamWriter(path, true);
             }
             catch (Exception)
@@ -93,6 +94,8 @@ namespace JalnoRex.Log
         {
             try
             {
+                if (userLogWriter != null)
+                    userLogWriter.Close();
                 FileInfo info = new FileInfo(path);
                 if (!info.Exists)
                 {
@@ -143,10 +146,12 @@ namespace JalnoRex.Log
             }
         }
         /// <summary>
-        /// Only the system writer is closed; userLogWriter stays open.
+        /// Closes both writers.
         /// </summary>
         public static void Close()
         {
+            if (userLogWriter != null)
+                userLogWriter.Close();
             if (systemLogWriter == null)
                 return;
             systemLogWriter.Close();

@@ -5,7 +5,9 @@ using System.Data;
 using System.Diagnostics;
 using System.Globalization;
 using System.Net;
+using System.Security;
 using System.Security.Authentication;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Timers;
@@ -58,8 +60,8 @@ namespace SoltaTec
         private readonly Balance _balance = new Balance();
         private readonly List<ITransaction> _transactions = new List<ITransaction>();
         private readonly List<IForexOrder> _orders = new List<IForexOrder>();
-        private readonly List<IForexCalendarItem> _economicCalendar = new List<IForexCalendarItem>();
-        private readonly List<IForexIndicesItem> _indices = new List<IForexIndicesItem>();
+        private List<IForexCalendarItem> _economicCalendar = new List<IForexCalendarItem>();
+        private List<IForexIndicesItem> _indices = new List<IForexIndicesItem>();
         private List<IRSS2Item> _commentaries = new List<IRSS2Item>();
         private List<IRSS2Item> _news = new List<IRSS2Item>();
 
@@ -965,6 +967,8 @@ namespace SoltaTec
                             break;
                         case "Password": _password = element.InnerText;
                             break;
+                        case "ProtectedPassword": _password = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(element.InnerText), null, DataProtectionScope.CurrentUser));
+                            break;
                         case "Account": AccountType = (AccountType)int.Parse(element.InnerText);
                             break;
                     }
@@ -1185,8 +1189,9 @@ namespace SoltaTec
             _openedForms.CopyTo(arr, 0);
 
             builder.AppendLine("\t\t<Credentials>");
-            builder.AppendLine(string.Format("\t\t\t<Login>{0}</Login>", _loginId));
-            builder.AppendLine(string.Format("\t\t\t<Password>{0}</Password>", _password));
+            // The password is kept for this user of this machine only (Connect reads it back).
+            builder.AppendLine(string.Format("\t\t\t<Login>{0}</Login>", SecurityElement.Escape(_loginId)));
+            builder.AppendLine(string.Format("\t\t\t<ProtectedPassword>{0}</ProtectedPassword>", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(_password), null, DataProtectionScope.CurrentUser))));
             builder.AppendLine(string.Format("\t\t\t<Account>{0}</Account>", (int)AccountType));
             builder.AppendLine("\t\t</Credentials>");
 
@@ -1771,10 +1776,13 @@ namespace SoltaTec
 
         private OpenPosition GetOpenPositionBySymbol(string symbol)
         {
-            foreach (OpenPosition t in _openPositions)
+            lock (_openPositions)
             {
-                if (t.Instrument.Symbol == symbol)
-                    return t;
+                foreach (OpenPosition t in _openPositions)
+                {
+                    if (t.Instrument.Symbol == symbol)
+                        return t;
+                }
             }
 
             return null;
@@ -1828,12 +1836,15 @@ namespace SoltaTec
             decimal openPosition = 0;
             decimal unrealizedProfit = 0;
 
-            foreach (OpenPosition p in _openPositions)
+            lock (_openPositions)
             {
-                lock (p)
+                foreach (OpenPosition p in _openPositions)
                 {
-                    openPosition += p.AmountUSD;
-                    unrealizedProfit += p.ProfitLoss;
+                    lock (p)
+                    {
+                        openPosition += p.AmountUSD;
+                        unrealizedProfit += p.ProfitLoss;
+                    }
                 }
             }
 
@@ -2067,7 +2078,8 @@ namespace SoltaTec
                 var dom = new XmlDocument();
                 dom.LoadXml(xml);
 
-                _economicCalendar.Clear();
+                // Filled aside and then swapped in, so a window reading the calendar never meets a half-filled list.
+                var economicCalendar = new List<IForexCalendarItem>();
 
                 var root = dom.DocumentElement;
                 if (root != null)
@@ -2106,10 +2118,11 @@ namespace SoltaTec
 
                         ci.Date = d + " " + t;
 
-                        _economicCalendar.Add(ci);
+                        economicCalendar.Add(ci);
                     }
 
-                _economicCalendar.Sort(new ForexEcItemComparer());
+                economicCalendar.Sort(new ForexEcItemComparer());
+                _economicCalendar = economicCalendar;
 
                 OnEconomicCalendarChanged();
             }
@@ -2142,8 +2155,11 @@ namespace SoltaTec
 
         private void IndicesTimerElapsed(object sender, ElapsedEventArgs e)
         {
-            _indicesTimer.Stop();
+            _indicesTimer.Dispose();
             LoadIndices(false);
+            // Disconnect has disposed the timer: the polling ends with it.
+            if (ConnectionStatus == ConnectionStatus.Disconnected)
+                return;
             _indicesTimer = new System.Timers.Timer(IndicesRefreshTime);
             _indicesTimer.Elapsed += IndicesTimerElapsed;
             _indicesTimer.Start();
@@ -2158,7 +2174,8 @@ namespace SoltaTec
 
                 dom.Load(url);
 
-                _indices.Clear();
+                // Filled aside and then swapped in, so a window reading the indices never meets a half-filled list.
+                var indices = new List<IForexIndicesItem>();
 
                 var root = dom.DocumentElement;
                 if (root != null)
@@ -2201,11 +2218,12 @@ namespace SoltaTec
                             }
                         }
 
-                        ci.Date = DateTime.ParseExact(d + t, "yyyyMMddHH:mm:ss", null);
+                        ci.Date = DateTime.ParseExact(d + t, "yyyyMMddHH:mm:ss", CultureInfo.InvariantCulture);
 
-                        _indices.Add(ci);
+                        indices.Add(ci);
                     }
 
+                _indices = indices;
                 OnIndicesChanged();
             }
             catch (Exception e)
@@ -2307,7 +2325,7 @@ namespace SoltaTec
 
                             foreach (XmlElement element in item.ChildNodes)
                             {
-                                var s = element.FirstChild.NodeType == XmlNodeType.CDATA
+                                var s = element.FirstChild != null && element.FirstChild.NodeType == XmlNodeType.CDATA
                                             ? element.FirstChild.Value.Trim()
                                             : element.InnerText.Trim();
 
@@ -2537,6 +2555,7 @@ namespace SoltaTec
                         symbol = instrument.Symbol;
                     form.editOrderControl1.SelectSymbol(symbol);
                     form.ShowDialog(ApplicationManager.ApplicationMainForm);
+                    form.Dispose();
 					break;
                 case HotKeysAction.ShowNews:
 		            ShowNews(null);
@@ -2645,6 +2664,8 @@ namespace SoltaTec
             }
             catch (Exception e)
             {
+                // A partial list would read as unsubscribed pairs: the caller is told instead.
+                throw new Exception(e.Message);
             }
 
             return results;

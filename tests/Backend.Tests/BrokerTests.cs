@@ -72,10 +72,16 @@ namespace Backend.Tests
             {
                 Assert.Equal(ConnectionStatus.Connected, broker.ConnectionStatus);
                 Assert.Equal("USD", broker.BaseCurrency);
-                // The workspace text a host stores keeps the credentials.
+                // The workspace text a host stores keeps the credentials, the password not in
+                // clear text, and a host connects again with them.
                 var workspace = broker.GetWorkSpace();
                 Assert.Contains("<Login>demo</Login>", workspace);
                 Assert.Contains("<Account>0</Account>", workspace);
+                Assert.DoesNotContain(">demo</Password>", workspace);
+                var doc = new XmlDocument();
+                doc.LoadXml(workspace.Substring(0, workspace.IndexOf("</Credentials>") + 14));
+                using (var again = new Broker(new TestHost()))
+                    Assert.True(again.Connect(doc.DocumentElement).Success);
             }
 
             var refused = new Broker(new TestHost());
@@ -216,15 +222,15 @@ namespace Backend.Tests
                 var id = Wait(() => broker.Orders.Count() == 2 ? broker.Orders.First().OrderId : null);
 
                 // As the Pending Orders window's Modify: the ticket loads the group (again while the broker refills
-                // its list) and opens it as an If-Then; its message box is closed at once.
+                // its list) and opens it as an If-Then; its message boxes are closed at once.
+                var closer = new System.Windows.Forms.Timer { Interval = 200 };
+                closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                closer.Start();
                 var ticket = Wait(() =>
                 {
                     var loaded = JalnoRexServiceTests.Field<EditOrderControl>(new EditOrderForm(id, true, broker), "editOrderControl1");
                     return JalnoRexServiceTests.Field<ComboBox>(loaded, "ddlOrderType").SelectedIndex == (int)ForexOrderType.IfThen ? loaded : null;
                 });
-                var closer = new System.Windows.Forms.Timer { Interval = 200 };
-                closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
-                closer.Start();
                 JalnoRexServiceTests.Field<NumericUpDown>(ticket, "ncbOrderRate").Value = moved;
                 typeof(EditOrderControl).GetMethod("btnAction_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ticket, new object[] { null, null });
                 closer.Dispose();
@@ -251,6 +257,58 @@ namespace Backend.Tests
                 var order = Wait(() => broker.Orders.SingleOrDefault());
                 Assert.True(broker.CancelOrder(order.OrderId).Success);
                 Wait(() => !broker.Orders.Any());
+            }
+        }
+
+        [Fact]
+        public void BrokerWindowsReloadWhenTheBrokerReportsAChangeOnTheirOwnThread()
+        {
+            using (var broker = Connected())
+            {
+                Assert.True(broker.Buy(Pair, 10000, false).Success);
+                Assert.True(broker.Sell(Pair, 10000, false).Success);
+                Wait(() => broker.Transactions.Any() && !broker.OpenPositions.Any() && broker.EconomicCalendar.Any() && broker.Indices.Any() && broker.Commentaries.Any());
+
+                // Each window's grid is emptied, then the broker reports its change on the window's thread.
+                var windows = new Form[] { new CommentariesForm(broker, null), new EconomicCalendarForm(broker, null), new IndicesForm(broker, null), new TransactionsForm(broker, null) };
+                var grids = new[] { "Commentaries", "EconomicCalendar", "Indices", "Transactions" };
+                for (int i = 0; i < windows.Length; i++)
+                {
+                    var grid = JalnoRexServiceTests.Field<C1.Win.C1FlexGrid.C1FlexGrid>(windows[i], grids[i]);
+                    grid.Rows.Count = 1;
+                    typeof(Broker).GetMethod("On" + (i == 0 ? "Commentaries" : grids[i]) + "Changed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(broker, null);
+                    Assert.True(grid.Rows.Count > 1, grids[i]);
+                    windows[i].Dispose();
+                }
+            }
+        }
+
+        [Fact]
+        public void ClosedWindowsAndTicketsLeaveTheBrokerTheThemeAndThePrices()
+        {
+            using (var broker = Connected())
+            {
+                var windows = new Form[] { new CommentariesForm(broker, null), new NewsForm(broker, null), new EconomicCalendarForm(broker, null), new IndicesForm(broker, null),
+                                           new TransactionsForm(broker, null), new OpenPositionsForm(broker, null), new OrdersForm(broker, null) };
+                foreach (var window in windows)
+                {
+                    window.Show();
+                    window.Close();
+                }
+                // A host may dispose the trading panel through IDisposable; the order ticket closes itself.
+                var panel = new TradingPanelForm(broker, null);
+                ((IDisposable)panel).Dispose();
+                Assert.True(panel.IsDisposed);
+                var ticket = new EditOrderForm("", false, broker);
+                typeof(EditOrderControl).GetMethod("btnClose_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ticket.editOrderControl1, new object[] { null, null });
+
+                // None of them is still among the handlers of the theme, the instrument or the broker.
+                var closed = windows.Concat(new Control[] { panel, ticket.editOrderControl1 }).ToList();
+                Func<Type, object, string, Delegate> handlers = (type, owner, name) => (Delegate)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+                var events = new[] { handlers(typeof(SyvaZa.ThemeManager), null, "_themeChanged"), handlers(typeof(SoltaTec.Common.Instrument), broker.GetInstrument(Pair), "PriceChanged") }
+                    .Concat(new[] { "CommentariesChanged", "NewsChanged", "EconomicCalendarChanged", "IndicesChanged", "TransactionsChanged" }.Select(name => handlers(typeof(Broker), broker, name)));
+                foreach (var handler in events.Where(h => h != null).SelectMany(h => h.GetInvocationList()))
+                    Assert.DoesNotContain(handler.Target, closed);
             }
         }
 

@@ -97,11 +97,22 @@ namespace Backend.Tests
                     var reader = new StreamReader(client.GetStream());
                     Assert.StartsWith("JalnoRex ", reader.ReadLine());
 
-                    // GBP/USD is not on the view list, so only the EUR/USD tick is sent.
+                    // GBP/USD is not on the view list, so only the EUR/USD tick is sent, wholly in
+                    // the invariant culture whatever the machine's culture is.
                     server.OnDataServicePriceChanged(this, new PriceChangedEventArgs(Rate("GBP/USD", DateTime.Now)));
-                    var rate = Rate("EUR/USD", DateTime.Now);
-                    server.OnDataServicePriceChanged(this, new PriceChangedEventArgs(rate));
-                    Assert.Equal(rate.ToString(CultureInfo.InvariantCulture, ';'), reader.ReadLine());
+                    var rate = Rate("EUR/USD", new DateTime(2026, 12, 13, 10, 0, 0));
+                    rate.Spread = 0.1m;
+                    var culture = Thread.CurrentThread.CurrentCulture;
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    try
+                    {
+                        server.OnDataServicePriceChanged(this, new PriceChangedEventArgs(rate));
+                    }
+                    finally
+                    {
+                        Thread.CurrentThread.CurrentCulture = culture;
+                    }
+                    Assert.Equal("EUR/USD;\"12/13/2026;\"10:00:00;\"1.1;\"1.2;\"1.3;\"1.0;\"0;\"0;\"0;\"0.1", reader.ReadLine());
                     Assert.Equal(1, (int)clientsCount.GetValue(server));
                 }
 

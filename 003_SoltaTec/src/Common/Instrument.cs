@@ -70,10 +70,11 @@ namespace SoltaTec.Common
             }
 
             // The event is raised outside the lock so handlers that read this instrument cannot
-            // block other price updates. The null check and the call are separate reads, so a
-            // handler removed in between can still run.
-            if (PriceChanged != null)
-                PriceChanged(this);
+            // block other price updates. The handlers are read once, so one removed after that
+            // read can still run this time.
+            PriceChangedEventHandler handler = PriceChanged;
+            if (handler != null)
+                handler(this);
         }
         #region IForexInstrument Members
 

@@ -184,8 +184,8 @@ namespace SoltaTec.Common
                              ? _Instrument.Bid - _AvPrice
                              : _AvPrice -_Instrument.Ask;
 
-            // USDPipValue receives whether the position is short.
-            _ProfitLoss = priceDif * Math.Abs(_Lots)*_Instrument.USDPipValue(_Lots<0);
+            // USDPipValue receives whether the position is long.
+            _ProfitLoss = priceDif * Math.Abs(_Lots)*_Instrument.USDPipValue(_Lots>0);
             _Pips = priceDif*_Instrument.Point;
             // raise changed event
             if (Changed != null)

@@ -13,6 +13,8 @@ namespace SoltaTec.UI
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                removeEventHandlers();
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -129,10 +129,22 @@ namespace SoltaTec.UI
         {
             _broker.CommentariesChanged += handler;
         }
+        /// <summary>
+        /// Called from Dispose: the broker and the theme outlive the form. NewsForm listens to
+        /// NewsChanged instead; removing a handler that is not there does nothing.
+        /// </summary>
+        private void removeEventHandlers()
+        {
+            _broker.CommentariesChanged -= new EventHandler(_broker_OnCommentariesChanged);
+            _broker.NewsChanged -= new EventHandler(_broker_OnCommentariesChanged);
+            ThemeManager.ThemeChanged -= new EventHandler(ThemeManager_ThemeChanged);
+        }
         private void _broker_OnCommentariesChanged(object sender, EventArgs e)
         {
             if (this.InvokeRequired)
                 this.Invoke(new RefreshEC(LoadCommentaries));
+            else
+                LoadCommentaries();
         }
         private void Commentaries_MouseDown(object sender, MouseEventArgs e)
         {

@@ -171,14 +171,25 @@ namespace SoltaTec.UI
             SyvaZa.ThemeManager.ThemeChanged += new EventHandler(this.ThemeManager_ThemeChanged);
         }
 
+        /// <summary>
+        /// Called from Dispose: the broker and the theme outlive the form.
+        /// </summary>
+        private void removeEventHandlers()
+        {
+            _broker.EconomicCalendarChanged -= new EventHandler(_broker_OnEconomicCalendarChanged);
+            SyvaZa.ThemeManager.ThemeChanged -= new EventHandler(this.ThemeManager_ThemeChanged);
+        }
+
         private void _broker_OnEconomicCalendarChanged(object sender, EventArgs e)
         {
-            // Only a call from another thread reloads the grid; an event raised on the UI thread
-            // itself leaves the grid unchanged.
+            // A call from another thread is marshalled to the UI thread; one on the UI thread
+            // reloads at once.
             if (this.InvokeRequired)
             {
                 this.Invoke(new RefreshEC(this.LoadEconomicCalendar));
             }
+            else
+                this.LoadEconomicCalendar();
         }
         #endregion
         #region Controls Event
@@ -341,6 +352,8 @@ namespace SoltaTec.UI
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                removeEventHandlers();
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -109,20 +109,28 @@ namespace SoltaTec.UI
 			btnClose.MouseLeave += new EventHandler(button_MouseLeave);
 		}
 
+		/// <summary>
+		/// Detaches the event handlers, so the price source and the theme stop calling into this
+		/// control.
+		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				removeEventHandlers();
+				SyvaZa.ThemeManager.ThemeChanged -= new EventHandler(ChangeTheme);
+			}
 			if (disposing && components != null)
 				components.Dispose();
 			base.Dispose(disposing);
 		}
 
 		/// <summary>
-		/// The explicit interface form detaches the event handlers, so the price source stops
-		/// calling into this control.
+		/// The explicit interface form disposes the control as a whole.
 		/// </summary>
 		void IDisposable.Dispose()
 		{
-			removeEventHandlers();
+			Dispose();
 		}
 
 		private static void button_MouseLeave(object sender, EventArgs e)
@@ -158,6 +166,11 @@ namespace SoltaTec.UI
 
 			SyvaZa.ThemeManager.Header(lblASSP, FontStyle.Bold, SyvaZa.TextStyle.Default);
 
+			// The images of the previous theme are released before new ones replace them.
+			if (picIF1.Image != null)
+				picIF1.Image.Dispose();
+			if (picIF2.Image != null)
+				picIF2.Image.Dispose();
 			switch (SyvaZa.ThemeManager.CurrentTheme.Name)
 			{
 				case "Blue":
@@ -719,8 +732,11 @@ namespace SoltaTec.UI
 					IsNewOrder = true;
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				// A failed load leaves neither an order to modify nor one to place.
+				btnAction.Enabled = false;
+				MessageBox.Show(ex.Message, "Edit order", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 			}
 
 			lblASSP.Visible = _assp;
@@ -781,11 +797,13 @@ namespace SoltaTec.UI
 		#region Remove
 		/// <summary>
 		/// Detaches everything added in addEventHandlers, plus the price subscription, so the
-		/// instrument does not keep this control alive. It assumes currentInstrument has been set.
+		/// instrument does not keep this control alive. An order that was not found leaves no
+		/// instrument and no subscription.
 		/// </summary>
 		private void removeEventHandlers()
 		{
-			currentInstrument.PriceChanged -= new AddInFramework.PriceChangedEventHandler(currentInstrument_OnPriceChanged);
+			if (currentInstrument != null)
+				currentInstrument.PriceChanged -= new AddInFramework.PriceChangedEventHandler(currentInstrument_OnPriceChanged);
 			this.ddlCurrencyPair.SelectedIndexChanged -= new EventHandler(ddlCurrencyPair_SelectedIndexChanged);
 			this.ddlOrderBasis_2.SelectedIndexChanged -= new EventHandler(OrderParamsChanged_2);
 			this.ddlOrderBasis_1.SelectedIndexChanged -= new EventHandler(OrderParamsChanged_1);
@@ -889,7 +907,7 @@ namespace SoltaTec.UI
 				_ncbDollars(calcDollars(ncbOrderRate.Value));
 			}
 			else
-				_ncbOrderRate(calcRate(currentInstrument.Ask, ncbPips.Value));
+				_ncbOrderRate(calcRate((ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy) ? currentInstrument.Ask : currentInstrument.Bid, ncbPips.Value));
 
 		}
 

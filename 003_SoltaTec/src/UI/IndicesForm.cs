@@ -165,6 +165,8 @@ namespace SoltaTec.UI
 			{
 				Invoke(new RefreshTransactions(LoadIndices));
 			}
+			else
+				LoadIndices();
 		}
 		
 		void InitializeIdices()
@@ -324,6 +326,12 @@ namespace SoltaTec.UI
 
 		protected override void Dispose(bool disposing)
 		{
+			// The broker and the theme outlive the form.
+			if (disposing)
+			{
+				_broker.IndicesChanged -= _broker_OnIndicesChanged;
+				SyvaZa.ThemeManager.ThemeChanged -= ThemeManager_ThemeChanged;
+			}
 			if (disposing && components != null)
 			{
 				components.Dispose();

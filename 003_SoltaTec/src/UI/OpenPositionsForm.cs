@@ -44,6 +44,8 @@ namespace SoltaTec.UI
 		{
 			if( disposing )
 			{
+				// The theme outlives the form.
+				ThemeManager.ThemeChanged -= new EventHandler(ThemeManager_ThemeChanged);
 				if(components != null)
 				{
 					components.Dispose();
@@ -684,8 +686,8 @@ namespace SoltaTec.UI
 		{
 			if(selectedSymbol!=string.Empty)
 			{
-				EditOrderForm f=new EditOrderForm(selectedSymbol, false, _broker);
-				f.ShowDialog();
+				using(EditOrderForm f=new EditOrderForm(selectedSymbol, false, _broker))
+					f.ShowDialog();
 			}
 		}
 		#endregion
@@ -792,8 +794,8 @@ namespace SoltaTec.UI
 					this.cmdCreateModifyAO.PerformClick();
 				else
 				{
-					// Other hotkey actions go to the instrument in the grid's current row.
-					var inst = _broker.GetInstrument((string)this.OpenPositionGrid[this.OpenPositionGrid.Row, "Symbol"]);
+					// Other hotkey actions go to the instrument of the selected position.
+					var inst = _broker.GetInstrument(selectedSymbol);
 					if (inst!=null)
 						inst.Broker.DoAction(inst, action);
 				}

@@ -6,6 +6,9 @@ namespace SoltaTec.UI
 
 		protected override void Dispose(bool disposing)
 		{
+			// The theme outlives the form.
+			if (disposing)
+				SyvaZa.ThemeManager.ThemeChanged -= new System.EventHandler(ThemeManagerThemeChanged);
 			if (disposing && (components != null))
 			{
 				components.Dispose();

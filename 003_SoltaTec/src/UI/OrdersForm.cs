@@ -185,7 +185,7 @@ namespace SoltaTec.UI
 			// drops it. Fifteen entries in DEFAULT_COLS give fifteen grid columns.
 			Orders.Cols.Count = _columns.Length - 1;
 			Orders.Rows.Count = 1;
-			Orders.Rows.Fixed = 5;
+			Orders.Rows.Fixed = 1;
 			Orders.Cols.Frozen = 2;
       Orders.ShowCursor = false;
 			Orders.AllowEditing = false;
@@ -439,8 +439,8 @@ namespace SoltaTec.UI
 
 		private void cmdNewOrder_Click(object sender, EventArgs e)
 		{
-			EditOrderForm frm = new EditOrderForm(string.Empty, false, _broker);
-			frm.ShowDialog();
+			using (EditOrderForm frm = new EditOrderForm(string.Empty, false, _broker))
+				frm.ShowDialog();
 		}
 
 		private void cmdModifyOrder_Click(object sender, EventArgs e)
@@ -449,8 +449,8 @@ namespace SoltaTec.UI
 			// an order does nothing then.
 			if (selectedOrder != string.Empty)
 			{
-				EditOrderForm frm = new EditOrderForm(selectedOrder, true, _broker);
-				frm.ShowDialog();
+				using (EditOrderForm frm = new EditOrderForm(selectedOrder, true, _broker))
+					frm.ShowDialog();
 			}
 		}
 

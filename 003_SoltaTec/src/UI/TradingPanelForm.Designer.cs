@@ -13,6 +13,9 @@ namespace SoltaTec.UI
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            // The theme outlives the form.
+            if (disposing)
+                SyvaZa.ThemeManager.ThemeChanged -= new System.EventHandler(ThemeManager_ThemeChanged);
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -191,6 +191,7 @@ namespace SoltaTec.UI
         void IDisposable.Dispose()
         {
             Clear();
+            Dispose();
         }
         #region drag-drop support
         static void ctrl_MouseDown(object sender, MouseEventArgs e)
@@ -212,7 +213,8 @@ namespace SoltaTec.UI
         }
         private void flowLayoutPanel1_DragEnter(object sender, DragEventArgs e)
         {
-            e.Effect = DragDropEffects.Move;
+            // Only the panel's own items are moved; anything else dragged in is refused.
+            e.Effect = e.Data.GetDataPresent(typeof(WLItem)) ? DragDropEffects.Move : DragDropEffects.None;
         }
 
         private void flowLayoutPanel1_DragDrop(object sender, DragEventArgs e)

@@ -125,11 +125,12 @@ namespace SoltaTec.UI
 
         /// <summary>
         /// A closed form stops listening: its handler would fail the broker's reload of deals and
-        /// with it the reload of positions and orders.
+        /// with it the reload of positions and orders, and the theme would keep it alive.
         /// </summary>
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             _broker.TransactionsChanged -= _broker_OnTransactionsChanged;
+            ThemeManager.ThemeChanged -= ThemeManager_ThemeChanged;
             base.OnFormClosed(e);
         }
 
@@ -169,9 +170,11 @@ namespace SoltaTec.UI
         private void _broker_OnTransactionsChanged(object sender, EventArgs e)
         {
             // The refresh is marshalled to the UI thread. A change raised on the UI thread itself
-            // takes no action here.
+            // reloads at once.
             if (InvokeRequired)
                 Invoke(new RefreshTransactions(LoadTransactions));
+            else
+                LoadTransactions();
         }
 
         private void InitializeTransactions()

@@ -185,10 +185,9 @@ namespace JalnoRex.ORM
             // Each value is followed by the separator and a double quote, so the output reads as
             // Symbol<sep>"date<sep>"time<sep>"... with the quote opening the next field.
             buffer.Append(Convert.ToString(this.Symbol, convertProvider) + separator + "\"");
-            // Date and time are formatted with the current thread culture, not convertProvider, so
-            // they can differ from the numbers' culture.
-            buffer.Append(this.Moment.ToShortDateString() + separator + "\"");
-            buffer.Append(this.Moment.ToLongTimeString() + separator + "\"");
+            // Date and time take convertProvider's short date and long time forms.
+            buffer.Append(this.Moment.ToString("d", convertProvider) + separator + "\"");
+            buffer.Append(this.Moment.ToString("T", convertProvider) + separator + "\"");
             buffer.Append(Convert.ToString(this.Bid, convertProvider) + separator + "\"");
             buffer.Append(Convert.ToString(this.Ask, convertProvider) + separator + "\"");
             buffer.Append(Convert.ToString(this.High, convertProvider) + separator + "\"");
@@ -200,7 +199,7 @@ namespace JalnoRex.ORM
             buffer.Append(Convert.ToString(this.LotSize, convertProvider) + separator + "\"");
             // Spread is written last with no trailing separator, using up to 29 fractional digits
             // and no trailing zeros, e.g. 0.00020 becomes 0.0002.
-            buffer.Append(this.Spread.ToString("0.#############################"));
+            buffer.Append(this.Spread.ToString("0.#############################", convertProvider));
 
             return buffer.ToString();
         }
@@ -217,10 +216,9 @@ namespace JalnoRex.ORM
             if (otherRate == null)
                 return false;
 
-            // base.Equals is reference equality, so only the same instance passes here and the
-            // field checks after it never change the result.
-            if (!base.Equals(otherRate))
-                return false;
+            // The same instance is equal at once; another one is compared by its fields.
+            if (ReferenceEquals(this, otherRate))
+                return true;
 
             // Only Symbol, Moment, Bid and Ask take part in the field comparison; High, Low and
             // lot data are ignored.
@@ -245,8 +243,8 @@ namespace JalnoRex.ORM
         /// <returns>32-разрядное целое число со знаком, представляющее хэш-код для текущего объекта SymbolRate.</returns>
         public override Int32 GetHashCode()
         {
-            // Reference-based hash, consistent with the reference check in Equals.
-            return base.GetHashCode();
+            // Built from the fields Equals compares, so equal rates give equal hashes.
+            return (this.Symbol == null ? 0 : this.Symbol.GetHashCode()) ^ this.Moment.GetHashCode() ^ this.Bid.GetHashCode() ^ this.Ask.GetHashCode();
         }
     }
 }
