@@ -289,7 +289,7 @@ namespace Backend.Tests
             using (var broker = Connected())
             {
                 var windows = new Form[] { new CommentariesForm(broker, null), new NewsForm(broker, null), new EconomicCalendarForm(broker, null), new IndicesForm(broker, null),
-                                           new TransactionsForm(broker, null), new OpenPositionsForm(broker, null), new OrdersForm(broker, null) };
+                                           new TransactionsForm(broker, null), new OpenPositionsForm(broker, null), new OrdersForm(broker, null), new BalanceForm(broker, null) };
                 foreach (var window in windows)
                 {
                     window.Show();
@@ -306,7 +306,7 @@ namespace Backend.Tests
                 var closed = windows.Concat(new Control[] { panel, ticket.editOrderControl1 }).ToList();
                 Func<Type, object, string, Delegate> handlers = (type, owner, name) => (Delegate)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
                 var events = new[] { handlers(typeof(SyvaZa.ThemeManager), null, "_themeChanged"), handlers(typeof(SoltaTec.Common.Instrument), broker.GetInstrument(Pair), "PriceChanged") }
-                    .Concat(new[] { "CommentariesChanged", "NewsChanged", "EconomicCalendarChanged", "IndicesChanged", "TransactionsChanged" }.Select(name => handlers(typeof(Broker), broker, name)));
+                    .Concat(new[] { "CommentariesChanged", "NewsChanged", "EconomicCalendarChanged", "IndicesChanged", "TransactionsChanged", "BalanceChanged" }.Select(name => handlers(typeof(Broker), broker, name)));
                 foreach (var handler in events.Where(h => h != null).SelectMany(h => h.GetInvocationList()))
                     Assert.DoesNotContain(handler.Target, closed);
             }

@@ -83,11 +83,12 @@ namespace SoltaTec.UI
 
         /// <summary>
         /// BalanceChanged comes with every price tick of an open position, so the form stops
-        /// listening once it is closed.
+        /// listening once it is closed; the theme would keep it alive.
         /// </summary>
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             _broker.BalanceChanged -= new EventHandler(_broker_OnBalanceChanged);
+            ThemeManager.ThemeChanged -= new EventHandler(ThemeManager_ThemeChanged);
             base.OnFormClosed(e);
         }
 
