@@ -269,15 +269,20 @@ namespace Backend.Tests
                 Assert.True(broker.Sell(Pair, 10000, false).Success);
                 Wait(() => broker.Transactions.Any() && !broker.OpenPositions.Any() && broker.EconomicCalendar.Any() && broker.Indices.Any() && broker.Commentaries.Any());
 
-                // Each window's grid is emptied, then the broker reports its change on the window's thread.
+                // Each window's grid is emptied, then the broker reports its change on the window's thread (again
+                // while the broker refills the list on its own).
                 var windows = new Form[] { new CommentariesForm(broker, null), new EconomicCalendarForm(broker, null), new IndicesForm(broker, null), new TransactionsForm(broker, null) };
                 var grids = new[] { "Commentaries", "EconomicCalendar", "Indices", "Transactions" };
                 for (int i = 0; i < windows.Length; i++)
                 {
                     var grid = JalnoRexServiceTests.Field<C1.Win.C1FlexGrid.C1FlexGrid>(windows[i], grids[i]);
-                    grid.Rows.Count = 1;
-                    typeof(Broker).GetMethod("On" + (i == 0 ? "Commentaries" : grids[i]) + "Changed", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(broker, null);
-                    Assert.True(grid.Rows.Count > 1, grids[i]);
+                    var changed = typeof(Broker).GetMethod("On" + (i == 0 ? "Commentaries" : grids[i]) + "Changed", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Wait(() =>
+                    {
+                        grid.Rows.Count = 1;
+                        changed.Invoke(broker, null);
+                        return grid.Rows.Count > 1;
+                    });
                     windows[i].Dispose();
                 }
             }
