@@ -79,7 +79,7 @@ namespace Backend.Tests
                 Assert.Contains("<Account>0</Account>", workspace);
                 Assert.DoesNotContain(">demo</Password>", workspace);
                 var doc = new XmlDocument();
-                doc.LoadXml(workspace.Substring(0, workspace.IndexOf("</Credentials>") + 14));
+                doc.LoadXml(workspace.Substring(0, workspace.IndexOf("</Credentials>") + "</Credentials>".Length));
                 using (var again = new Broker(new TestHost()))
                     Assert.True(again.Connect(doc.DocumentElement).Success);
             }
