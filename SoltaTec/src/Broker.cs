@@ -2170,9 +2170,7 @@ namespace SoltaTec
             var dom = new XmlDocument();
             try
             {
-                var url = Properties.Settings.Default.IndicesUrl;
-
-                dom.Load(url);
+                dom.Load(Properties.Settings.Default.IndicesUrl);
 
                 // Filled aside and then swapped in, so a window reading the indices never meets a half-filled list.
                 var indices = new List<IForexIndicesItem>();
@@ -2577,21 +2575,20 @@ namespace SoltaTec
         internal ActionResponse SubscribeToInstruments(string instruments)
         {
             var response = new ActionResponse();
-            var slist = instruments;
             string errorno;
 
             try
             {
                 if (AccountType == AccountType.Demo)
                 {
-                    var rsp = _demoService.SaveUserProductSubscriptionSettings(_loginId, _password, Brand, slist);
+                    var rsp = _demoService.SaveUserProductSubscriptionSettings(_loginId, _password, Brand, instruments);
                     response.Success = rsp.Success;
                     response.Message = rsp.Message;
                     errorno = rsp.ErrorNo;
                 }
                 else
                 {
-                    var rsp = _liveService.SaveUserProductSubscriptionSettings(_loginId, _password, Brand, slist);
+                    var rsp = _liveService.SaveUserProductSubscriptionSettings(_loginId, _password, Brand, instruments);
                     response.Success = rsp.Success;
                     response.Message = rsp.Message;
                     errorno = rsp.ErrorNo;
@@ -2605,7 +2602,7 @@ namespace SoltaTec
             }
 
             if (!response.Success && errorno == "2029")
-                return SubscribeToInstruments(slist + "," + response.Message);
+                return SubscribeToInstruments(instruments + "," + response.Message);
 
             return response;
         }

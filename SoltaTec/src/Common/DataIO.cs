@@ -52,8 +52,7 @@ namespace SoltaTec.Common
 			try
 			{
 				file = new StreamReader(File.OpenRead(path));
-				string data = file.ReadToEnd();
-				return data;
+				return file.ReadToEnd();
 			}
 			catch (SerializationException)
 			{
