@@ -1000,11 +1000,11 @@ namespace SoltaTec
 
         private void WaitConnectToForex()
         {
-            var feedThread = new Thread(ConnectToForex);
-            feedThread.Start();
+            var connectThread = new Thread(ConnectToForex);
+            connectThread.Start();
 
-            feedThread.Join(ConnectThreadWaitTimeout);
-            feedThread.Abort();
+            connectThread.Join(ConnectThreadWaitTimeout);
+            connectThread.Abort();
         }
 
         public void Disconnect()
@@ -1889,13 +1889,13 @@ namespace SoltaTec
                             foreach (DataRow row in ds.Tables[0].Rows)
                             {
                                 var sym = row["Symbol"].ToString();
-                                var amount = Converters.ToDecimal(row["ContractValue"]) / _instrumentSettings[sym].TradeSize;
+                                var lots = Converters.ToDecimal(row["ContractValue"]) / _instrumentSettings[sym].TradeSize;
 
                                 var transaction = new Transaction
                                 {
                                     Symbol = sym,
                                     BuySell = row["BuySell"].ToString().ToUpper() == "B" ? BuySellMode.Buy : BuySellMode.Sell,
-                                    Lots = amount,
+                                    Lots = lots,
                                     Price = Converters.ToDecimal(row["Price"]),
                                     Date = Converters.ToDateIndependent(row["TradeDate"].ToString()).AddHours(5)
                                 };
@@ -2180,32 +2180,32 @@ namespace SoltaTec
                     foreach (XmlElement item in root.ChildNodes)
                     {
                         if (item.Name.ToUpper() != "INDEX")    continue;
-                        var ci = new IndicesItem();
+                        var indicesItem = new IndicesItem();
                         string d = string.Empty, t = string.Empty;
                         foreach (XmlElement element in item.ChildNodes)
                         {
                             switch (element.Name.ToLower())
                             {
                                 case "symbol":
-                                    ci.Symbol = element.InnerText.Trim();
+                                    indicesItem.Symbol = element.InnerText.Trim();
                                     break;
                                 case "open":
-                                    ci.Open = decimal.Parse(element.InnerText.Trim(), NumberFormatInfo.InvariantInfo);
+                                    indicesItem.Open = decimal.Parse(element.InnerText.Trim(), NumberFormatInfo.InvariantInfo);
                                     break;
                                 case "high":
-                                    ci.High = decimal.Parse(element.InnerText.Trim(), NumberFormatInfo.InvariantInfo);
+                                    indicesItem.High = decimal.Parse(element.InnerText.Trim(), NumberFormatInfo.InvariantInfo);
                                     break;
                                 case "low":
-                                    ci.Low = decimal.Parse(element.InnerText.Trim(), NumberFormatInfo.InvariantInfo);
+                                    indicesItem.Low = decimal.Parse(element.InnerText.Trim(), NumberFormatInfo.InvariantInfo);
                                     break;
                                 case "previousclose":
-                                    ci.PreviousClose = decimal.Parse(element.InnerText.Trim(), NumberFormatInfo.InvariantInfo);
+                                    indicesItem.PreviousClose = decimal.Parse(element.InnerText.Trim(), NumberFormatInfo.InvariantInfo);
                                     break;
                                 case "last":
-                                    ci.Last = decimal.Parse(element.InnerText.Trim(), NumberFormatInfo.InvariantInfo);
+                                    indicesItem.Last = decimal.Parse(element.InnerText.Trim(), NumberFormatInfo.InvariantInfo);
                                     break;
                                 case "name":
-                                    ci.Name = element.InnerText.Trim();
+                                    indicesItem.Name = element.InnerText.Trim();
                                     break;
                                 case "date":
                                     d = element.InnerText.Trim();
@@ -2216,9 +2216,9 @@ namespace SoltaTec
                             }
                         }
 
-                        ci.Date = DateTime.ParseExact(d + t, "yyyyMMddHH:mm:ss", CultureInfo.InvariantCulture);
+                        indicesItem.Date = DateTime.ParseExact(d + t, "yyyyMMddHH:mm:ss", CultureInfo.InvariantCulture);
 
-                        indices.Add(ci);
+                        indices.Add(indicesItem);
                     }
 
                 _indices = indices;
@@ -2698,45 +2698,45 @@ namespace SoltaTec
                     foreach (XmlElement item in root.ChildNodes)
                     {
                         if (item.Name != "PairSettings")    continue;
-                        var ci = new InstrumentSettings {TradeSize = _lotSize, MaxTradeLots = _maxLotCount};
+                        var pairSettings = new InstrumentSettings {TradeSize = _lotSize, MaxTradeLots = _maxLotCount};
                         foreach (XmlElement element in item.ChildNodes)
                         {
                             switch (element.Name.ToLower())
                             {
                                 case "cccypair":
-                                    ci.Symbol = element.InnerText;
+                                    pairSettings.Symbol = element.InnerText;
                                     break;
                                 case "detradesize":
-                                    ci.TradeSize = int.Parse(element.InnerText);
+                                    pairSettings.TradeSize = int.Parse(element.InnerText);
                                     break;
                                 case "deordersize":
-                                    ci.OrderSize = int.Parse(element.InnerText);
+                                    pairSettings.OrderSize = int.Parse(element.InnerText);
                                     break;
                                 case "dedefaulttradelots":
-                                    ci.DefaultTradelots = int.Parse(element.InnerText);
+                                    pairSettings.DefaultTradelots = int.Parse(element.InnerText);
                                     break;
                                 case "dedefaultorderlots":
-                                    ci.DefaultOrderLots = int.Parse(element.InnerText);
+                                    pairSettings.DefaultOrderLots = int.Parse(element.InnerText);
                                     break;
                                 case "demaxtradelots":
-                                    ci.MaxTradeLots = int.Parse(element.InnerText);
+                                    pairSettings.MaxTradeLots = int.Parse(element.InnerText);
                                     break;
                                 case "decancelorderpips":
-                                    ci.CancelOrderPips = int.Parse(element.InnerText);
+                                    pairSettings.CancelOrderPips = int.Parse(element.InnerText);
                                     break;
                                 case "demaxorderpips":
-                                    ci.MaxOrderPips = int.Parse(element.InnerText);
+                                    pairSettings.MaxOrderPips = int.Parse(element.InnerText);
                                     break;
                                 case "demaxorderlots":
-                                    ci.MaxOrderLots = int.Parse(element.InnerText);
+                                    pairSettings.MaxOrderLots = int.Parse(element.InnerText);
                                     break;
                                 case "depipdifference":
-                                    ci.PipDifference = int.Parse(element.InnerText);
+                                    pairSettings.PipDifference = int.Parse(element.InnerText);
                                     break;
                             }
                         }
 
-                        _instrumentSettings.Add(ci.Symbol, ci);
+                        _instrumentSettings.Add(pairSettings.Symbol, pairSettings);
                     }
             }
             catch (Exception e)

@@ -91,18 +91,18 @@ namespace SoltaTec.Common
                 // Broker replies split on '>' and newline; exactly five parts is read as id,
                 // close, P&L and average price, skipping the first two characters of each value
                 // part. Any other shape falls back to a generic closed message.
-                string[] roundedPos = retVal.Message.Split(new[] {'>', '\n'});
+                string[] replyParts = retVal.Message.Split(new[] {'>', '\n'});
                 if (retVal.Success)
                 {
-                    if (roundedPos.Length == 5)
+                    if (replyParts.Length == 5)
                     {
-                        tmpMessage = roundedPos[0] + " "; // id
+                        tmpMessage = replyParts[0] + " "; // id
                         // close
-                        tmpMessage += roundedPos[2].Substring(2) + " ";
+                        tmpMessage += replyParts[2].Substring(2) + " ";
                         // p.&l.
-                        tmpMessage += roundedPos[3].Substring(2) + " ";
+                        tmpMessage += replyParts[3].Substring(2) + " ";
                         // av price
-                        tmpMessage += roundedPos[4].Substring(2);
+                        tmpMessage += replyParts[4].Substring(2);
                     }
                     else
                         tmpMessage = _Instrument.Symbol + " Position closed.";
