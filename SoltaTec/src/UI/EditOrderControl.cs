@@ -745,8 +745,8 @@ namespace SoltaTec.UI
 			// first so that index 2 still refers to the right item.
 			if (_assp == true)
 			{
-				ddlOrderType.Items.RemoveAt(3);
-				ddlOrderType.Items.RemoveAt(2);
+				ddlOrderType.Items.RemoveAt((int)AddInFramework.ForexOrderType.IfThenOCO);
+				ddlOrderType.Items.RemoveAt((int)AddInFramework.ForexOrderType.IfThen);
 			}
 
 			// Handlers are attached only after loading, so setting the loaded values does not
@@ -925,7 +925,7 @@ namespace SoltaTec.UI
 				// the other order types it is priced from the main row's order rate, because the
 				// second leg follows from the first.
 				decimal basePrice;
-				if (ddlOrderType.SelectedIndex != 1/*OneCancelsOther*/)
+				if (ddlOrderType.SelectedIndex != (int)AddInFramework.ForexOrderType.OCO)
 					basePrice = ncbOrderRate.Value;
 				else
 					basePrice = (ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy) ? currentInstrument.Ask : currentInstrument.Bid;
@@ -969,7 +969,7 @@ namespace SoltaTec.UI
 				// The base price must match the one used in ncbPips_1_TextChanged. Otherwise rate
 				// and pips would disagree when they are converted back and forth.
 				decimal basePrice;
-				if (ddlOrderType.SelectedIndex != 1/*OneCancelsOther*/)
+				if (ddlOrderType.SelectedIndex != (int)AddInFramework.ForexOrderType.OCO)
 					basePrice = ncbOrderRate.Value;
 				else
 					basePrice = (ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy) ? currentInstrument.Ask : currentInstrument.Bid;
@@ -1088,9 +1088,9 @@ namespace SoltaTec.UI
 			{
 				if (position.Instrument.Symbol == currentInstrument.Symbol)
 				{
-					this.ddlOrderBasis.Items[1] = "Stop Loss";
+					this.ddlOrderBasis.Items[(int)AddInFramework.OrderBasis.Stop] = "Stop Loss";
 
-					this.ddlOrderBasis_1.Items[1] = "Stop Loss";
+					this.ddlOrderBasis_1.Items[(int)AddInFramework.OrderBasis.Stop] = "Stop Loss";
 
 					this._avPrice = position.AvPrice;
 					lots = position.Lots;
@@ -1103,13 +1103,13 @@ namespace SoltaTec.UI
 			// 10000 = 0.00001.
 			ncbOrderRate.Increment = 0.1M / currentInstrument.Point;
 			ncbOrderRate_1.Increment = 0.1M / currentInstrument.Point;
-			ddlOrderType.SelectedIndex = 0;
+			ddlOrderType.SelectedIndex = (int)AddInFramework.ForexOrderType.Single;
 			ddlOrderType.Enabled = true;
 			ddlExpires.SelectedIndex = (int)AddInFramework.ExpiryType.GTC;
 			ddlExpires.Enabled = false;
-			ddlOrderBasis.SelectedIndex = 1;
+			ddlOrderBasis.SelectedIndex = (int)AddInFramework.OrderBasis.Stop;
 			ddlOrderBasis.Enabled = true;
-			ddlOrderBasis_1.SelectedIndex = 0;
+			ddlOrderBasis_1.SelectedIndex = (int)AddInFramework.OrderBasis.Limit;
 			ddlOrderBasis_1.Enabled = false;
 
 			// Negative lots mean a short position, so the closing orders are Buy and the default
@@ -1173,8 +1173,8 @@ namespace SoltaTec.UI
 					{
 						if (position.Instrument.Symbol == currentInstrument.Symbol)
 						{
-							this.ddlOrderBasis.Items[1] = "Stop Loss";
-							this.ddlOrderBasis_1.Items[1] = "Stop Loss";
+							this.ddlOrderBasis.Items[(int)AddInFramework.OrderBasis.Stop] = "Stop Loss";
+							this.ddlOrderBasis_1.Items[(int)AddInFramework.OrderBasis.Stop] = "Stop Loss";
 							this._avPrice = position.AvPrice;
 							break;
 						}
@@ -1216,7 +1216,7 @@ namespace SoltaTec.UI
 							}
 
 							// Buy (index 0) flips the default pip sign of the generated leg.
-							if (this.ddlBuySell.SelectedIndex == 0)
+							if (this.ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy)
 								this.ncbPips_1.Value *= -1;
 
 							this.ddlExpires.Enabled = false;
@@ -1454,7 +1454,7 @@ namespace SoltaTec.UI
 			// With _assp set, the two legs are always opposite bases, so one is Limit and the
 			// other Stop.
 			if (_assp == true)
-				ddlOrderBasis_1.SelectedIndex = (ddlOrderBasis.SelectedIndex == 0) ? 1 : 0;
+				ddlOrderBasis_1.SelectedIndex = (ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit) ? (int)AddInFramework.OrderBasis.Stop : (int)AddInFramework.OrderBasis.Limit;
 
 			OrderParamsChanged(null, null);
 		}
@@ -1793,7 +1793,7 @@ namespace SoltaTec.UI
 							// The position calls take the limit rate first and the stop rate
 							// second, so the rows are swapped when the main row is the Stop.
 							decimal Value, Value_1;
-							if (this.ddlOrderBasis.SelectedIndex == 0 /*Limit*/)
+							if (this.ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit)
 							{
 								Value = Rate;
 								Value_1 = Rate_1;
@@ -1945,7 +1945,7 @@ namespace SoltaTec.UI
 						{
 							// Same limit-then-stop ordering as in PlaceOrder.
 							decimal Value, Value_1;
-							if (this.ddlOrderBasis.SelectedIndex == 0 /*Limit*/)
+							if (this.ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit)
 							{
 								Value = Rate;
 								Value_1 = Rate_1;
