@@ -362,7 +362,7 @@ namespace SoltaTec.UI
 
 				      // Lots is held in units and shown in lots. 150000 units with LotSize 100000
 				      // shows "1.5", and 100000 shows "1".
-				      Orders[orow, "Lots"] = ((decimal) p.Lots/p.Instrument.LotSize).ToString("#0.##");
+				      Orders[orow, "Lots"] = (p.Lots/p.Instrument.LotSize).ToString("#0.##");
               Orders[orow, "Pts.Diff."] = p.Pips.ToString("N1");
               // The price keeps as many decimals as the instrument defines, so "N5" shows 1.23456
               // as "1.23456".
@@ -512,7 +512,7 @@ namespace SoltaTec.UI
 				{
 					if (selectedOrder == p.OrderId)
 					{
-						((IBroker)_broker).ShowChart(p.Instrument.Symbol, ChartType.Stick, _broker.DefaultPeriodicity, "");
+						_broker.ShowChart(p.Instrument.Symbol, ChartType.Stick, _broker.DefaultPeriodicity, "");
 						break;
 					}
 				}
