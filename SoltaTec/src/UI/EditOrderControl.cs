@@ -62,7 +62,7 @@ namespace SoltaTec.UI
 		private readonly System.Reflection.Assembly myAssembly = System.Reflection.Assembly.GetExecutingAssembly();
 		private Broker _broker;
 		private string _orderReference;
-		private bool _reference;
+		private bool _isReference;
 		private bool _assp;
 		/// <summary>
 		/// One flag per order row (main, _1, _2). True means the rate was set last, so on a price
@@ -683,7 +683,7 @@ namespace SoltaTec.UI
 		{
 			_broker = Broker;
 			_orderReference = OrderReference;
-			_reference = IsReference;
+			_isReference = IsReference;
 			bool IsNewOrder = false;
 			// Must run before loading an order, because it fills the currency list and the
 			// defaults that the loaded values then overwrite.
@@ -692,7 +692,7 @@ namespace SoltaTec.UI
 			{
 				if (_orderReference != string.Empty)
 				{
-					if (_reference == true)
+					if (_isReference == true)
 					{
 						// Edit existing order
 						UploadOrder();
@@ -701,7 +701,7 @@ namespace SoltaTec.UI
 					else
 					{
 						// Place new order in position
-						bool Found = true;
+						bool NotFound = true;
 						// _assp is set before the search, so UploadOrder and NewASSPOrder both run
 						// in position mode.
 						_assp = true;
@@ -712,13 +712,13 @@ namespace SoltaTec.UI
 								_orderReference = order.OrderId;
 								UploadOrder();
 								btnAction.Text = "Modify";
-								Found = false;
+								NotFound = false;
 								break;
 							}
 						}
-						// Found is still true here only when no order for this symbol had ASSP
+						// NotFound is still true here only when no order for this symbol had ASSP
 						// set.
-						if (Found == true)
+						if (NotFound == true)
 						{
 							NewASSPOrder(_orderReference);
 							btnAction.Text = "Place";
@@ -1040,10 +1040,10 @@ namespace SoltaTec.UI
       /// </summary>
       private void InitEditOrder()
 		{
-			List<string> positions =(List< string >) this._broker.GetSubscribedInstrumentNames();
-			positions.Sort();
+			List<string> symbols =(List< string >) this._broker.GetSubscribedInstrumentNames();
+			symbols.Sort();
 			ddlCurrencyPair.Items.Clear();
-			ddlCurrencyPair.Items.AddRange(positions.ToArray());
+			ddlCurrencyPair.Items.AddRange(symbols.ToArray());
 			ncbLots.DecimalPlaces = ncbLots_1.DecimalPlaces = ncbLots_2.DecimalPlaces = 0;
 			if (ddlCurrencyPair.Items.Contains("EUR/USD"))
 				ddlCurrencyPair.SelectedItem = "EUR/USD";
@@ -1369,10 +1369,10 @@ namespace SoltaTec.UI
 		{
 			// Stops price ticks from rewriting these fields while the defaults are being applied.
 			stopRate++;
-			decimal _stop = (decimal)(ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
+			decimal defaultPips = (decimal)(ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
 			if (ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy)
-				_stop *= -1;
-			_ncbPips(_stop);
+				defaultPips *= -1;
+			_ncbPips(defaultPips);
 			ncbPips_TextChanged(null, null);
 			ChangePips[0] = true;
 			stopRate--;
@@ -1383,10 +1383,10 @@ namespace SoltaTec.UI
 		private void OrderParamsChanged_1(object sender, EventArgs e)
 		{
 			stopRate++;
-			decimal _stop = (decimal)(ddlOrderBasis_1.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
+			decimal defaultPips = (decimal)(ddlOrderBasis_1.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
 			if (ddlBuySell_1.SelectedIndex ==  (int)AddInFramework.BuySellMode.Buy)
-				_stop *= -1;
-			_ncbPips_1(_stop);
+				defaultPips *= -1;
+			_ncbPips_1(defaultPips);
 			ncbPips_1_TextChanged(null, null);
 			ChangePips[1] = false;
 			stopRate--;
@@ -1397,10 +1397,10 @@ namespace SoltaTec.UI
 		private void OrderParamsChanged_2(object sender, EventArgs e)
 		{
 			stopRate++;
-			decimal _stop = (decimal)(ddlOrderBasis_2.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
+			decimal defaultPips = (decimal)(ddlOrderBasis_2.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
 			if (ddlBuySell_2.SelectedIndex == (int)AddInFramework.BuySellMode.Buy )
-				_stop *= -1;
-			_ncbPips_2(_stop);
+				defaultPips *= -1;
+			_ncbPips_2(defaultPips);
 			ncbPips_2_TextChanged(null, null);
 			ChangePips[2] = false;
 			stopRate--;
@@ -1792,19 +1792,19 @@ namespace SoltaTec.UI
 						{
 							// The position calls take the limit rate first and the stop rate
 							// second, so the rows are swapped when the main row is the Stop.
-							decimal Value, Value_1;
+							decimal LimitRate, StopLossRate;
 							if (this.ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit)
 							{
-								Value = Rate;
-								Value_1 = Rate_1;
+								LimitRate = Rate;
+								StopLossRate = Rate_1;
 							}
 							else
 							{
-								Value_1 = Rate;
-								Value = Rate_1;
+								StopLossRate = Rate;
+								LimitRate = Rate_1;
 							}
 
-							response = (Common.ActionResponse)_broker.PlaceOCOASSPOrder(Symbol, Value, Value_1);
+							response = (Common.ActionResponse)_broker.PlaceOCOASSPOrder(Symbol, LimitRate, StopLossRate);
 						}
 						else
 							response = (Common.ActionResponse)_broker.PlaceOCOOrder(
@@ -1944,19 +1944,19 @@ namespace SoltaTec.UI
 						if (this._assp == true)
 						{
 							// Same limit-then-stop ordering as in PlaceOrder.
-							decimal Value, Value_1;
+							decimal LimitRate, StopLossRate;
 							if (this.ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit)
 							{
-								Value = Rate;
-								Value_1 = Rate_1;
+								LimitRate = Rate;
+								StopLossRate = Rate_1;
 							}
 							else
 							{
-								Value_1 = Rate;
-								Value = Rate_1;
+								StopLossRate = Rate;
+								LimitRate = Rate_1;
 							}
 
-							response = (Common.ActionResponse)_broker.ModifyOCOASSPOrder(this._orderReference, Value, Value_1);
+							response = (Common.ActionResponse)_broker.ModifyOCOASSPOrder(this._orderReference, LimitRate, StopLossRate);
 						}
 						else
 							response = (Common.ActionResponse)_broker.ModifyOCOOrder(
