@@ -115,7 +115,7 @@ namespace SoltaTec.UI
 
         #region CommentaryForm
         #region manage trading feed communication
-        private delegate void RefreshEC();
+        private delegate void RefreshCommentaries();
         #endregion
         private void addEventHandlers()
         {
@@ -142,7 +142,7 @@ namespace SoltaTec.UI
         private void _broker_OnCommentariesChanged(object sender, EventArgs e)
         {
             if (this.InvokeRequired)
-                this.Invoke(new RefreshEC(LoadCommentaries));
+                this.Invoke(new RefreshCommentaries(LoadCommentaries));
             else
                 LoadCommentaries();
         }

@@ -29,7 +29,7 @@ namespace SoltaTec.UI
 		C1.Win.C1FlexGrid.C1FlexGrid Indices;
 		Label lblLoadingData;
 
-		delegate void RefreshTransactions();
+		delegate void RefreshIndices();
 
 		/// <summary>
 		/// The column layout must be read from settings before the grid columns are built from it.
@@ -163,7 +163,7 @@ namespace SoltaTec.UI
 		{
 			if (InvokeRequired)
 			{
-				Invoke(new RefreshTransactions(LoadIndices));
+				Invoke(new RefreshIndices(LoadIndices));
 			}
 			else
 				LoadIndices();
@@ -299,11 +299,11 @@ namespace SoltaTec.UI
 				
 				// The style alternates by row parity, and the sign of the change picks the
 				// positive or negative set.
-				C1.Win.C1FlexGrid.CellStyle s1 = insertedRow % 2 == 0 ? Indices.Styles["NormalPositive"] : Indices.Styles["AlternatePositive"];
-				C1.Win.C1FlexGrid.CellStyle s2 = insertedRow % 2 == 0 ? Indices.Styles["NormalNegative"] : Indices.Styles["AlternateNegative"];
+				C1.Win.C1FlexGrid.CellStyle positive = insertedRow % 2 == 0 ? Indices.Styles["NormalPositive"] : Indices.Styles["AlternatePositive"];
+				C1.Win.C1FlexGrid.CellStyle negative = insertedRow % 2 == 0 ? Indices.Styles["NormalNegative"] : Indices.Styles["AlternateNegative"];
 				
-				Indices.SetCellStyle(insertedRow, Indices.Cols.IndexOf("Last"), row.Last - row.PreviousClose < 0 ? s2 : s1);
-				Indices.SetCellStyle(insertedRow, Indices.Cols.IndexOf("Change"), row.Last - row.PreviousClose < 0 ? s2 : s1);
+				Indices.SetCellStyle(insertedRow, Indices.Cols.IndexOf("Last"), row.Last - row.PreviousClose < 0 ? negative : positive);
+				Indices.SetCellStyle(insertedRow, Indices.Cols.IndexOf("Change"), row.Last - row.PreviousClose < 0 ? negative : positive);
 			}
 			// With no data rows, the loading label is shown again in place of the grid.
 			if (Indices.Rows.Count > 1)

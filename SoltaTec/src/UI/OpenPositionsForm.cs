@@ -483,12 +483,12 @@ namespace SoltaTec.UI
 				// selectedSymbol is cleared, and the loop below selects the first row.
 				if(selectedSymbol!=string.Empty)
 				{										
-					string ss=selectedSymbol;
+					string previousSymbol=selectedSymbol;
 					selectedSymbol=string.Empty;
 
 					foreach(SoltaTec.Common.OpenPosition oP in _broker.OpenPositions)
 					{
-						if(ss==oP.Instrument.Symbol)
+						if(previousSymbol==oP.Instrument.Symbol)
 						{
 							selectedSymbol=oP.Instrument.Symbol;
 							break;
@@ -499,7 +499,7 @@ namespace SoltaTec.UI
 				foreach(SoltaTec.Common.OpenPosition oP in _broker.OpenPositions)
 				{
 					int i=OpenPositionGrid.Rows.Add().Index;
-					string _format_= "N"+oP.Instrument.DecimalPlaces;
+					string rateFormat= "N"+oP.Instrument.DecimalPlaces;
 
 					// With no selection the first row matches, and selectedSymbol takes its
 					// symbol. After that, only rows with the same symbol get the selector image.
@@ -514,13 +514,13 @@ namespace SoltaTec.UI
 					// Shows lots as a multiple of the instrument lot size. For example, 250000 /
 					// 100000 gives "2.5". Short positions have negative Lots.
 					OpenPositionGrid[i, "Lots"]	   = (oP.Lots/oP.Instrument.LotSize).ToString("#0.##");
-					OpenPositionGrid[i, "Av.Rate"] = oP.AvPrice.ToString(_format_);
+					OpenPositionGrid[i, "Av.Rate"] = oP.AvPrice.ToString(rateFormat);
 					// Shows the closing side of the price: Ask for a short position (Lots < 0) and
 					// Bid for a long one.
-					OpenPositionGrid[i, "Current"] = ((oP.Lots<0) ? oP.Instrument.Ask:oP.Instrument.Bid).ToString(_format_);
+					OpenPositionGrid[i, "Current"] = ((oP.Lots<0) ? oP.Instrument.Ask:oP.Instrument.Bid).ToString(rateFormat);
 					// A stop or limit of 0 means none is set and shows as blank.
-					OpenPositionGrid[i, "Stoploss"]= oP.StopLoss!=0 ? oP.StopLoss.ToString(_format_):"";
-					OpenPositionGrid[i, "Limit"]   = oP.Limit!=0 ? oP.Limit.ToString(_format_):"";
+					OpenPositionGrid[i, "Stoploss"]= oP.StopLoss!=0 ? oP.StopLoss.ToString(rateFormat):"";
+					OpenPositionGrid[i, "Limit"]   = oP.Limit!=0 ? oP.Limit.ToString(rateFormat):"";
 					OpenPositionGrid[i, "Pips"]	   = oP.Pips.ToString("N1");
 					// ProfitLoss is divided by CrossCoefficient to give the value shown in the
 					// base currency named in the caption.

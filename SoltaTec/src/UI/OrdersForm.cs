@@ -322,12 +322,12 @@ namespace SoltaTec.UI
             // cleared, and the loop below then marks the first order and adopts its id.
             if (selectedOrder != string.Empty)
             {
-              string sera= selectedOrder;
+              string previousOrder= selectedOrder;
               selectedOrder = string.Empty;
               foreach (Order p in orders)
               {
 
-                  if (sera == p.OrderId)
+                  if (previousOrder == p.OrderId)
                   {
                       selectedOrder = p.OrderId;
                       break;
@@ -373,16 +373,16 @@ namespace SoltaTec.UI
 
 			  // Odd and even rows take alternating styles for banding. A negative Lots value
 			  // switches the Symbol and Pts.Diff. cells to the negative styles.
-			  CellStyle even = orow % 2 == 0
+			  CellStyle positive = orow % 2 == 0
 								 ? Orders.Styles["NormalPositive"]
 								 : Orders.Styles["AlternatePositive"];
 
-			  CellStyle evenRed = orow % 2 == 0
+			  CellStyle negative = orow % 2 == 0
 								 ? Orders.Styles["NormalNegative"]
 								 : Orders.Styles["AlternateNegative"];
 			  
 			  Orders.SetCellStyle(orow, Orders.Cols.IndexOf("Symbol"), p.Lots < 0 ? Orders.Styles["FrozenNegative"] : Orders.Styles["FrozenPositive"]);
-			  Orders.SetCellStyle(orow, Orders.Cols.IndexOf("Pts.Diff."), p.Lots < 0 ? evenRed : even);
+			  Orders.SetCellStyle(orow, Orders.Cols.IndexOf("Pts.Diff."), p.Lots < 0 ? negative : positive);
            }
 
             Orders.Redraw = true;
@@ -526,9 +526,9 @@ namespace SoltaTec.UI
       
 			if (act != HotKeysAction.None && selectedOrder != string.Empty)
       {
-				List<IForexOrder> positions = new List<IForexOrder>(_broker.Orders);
+				List<IForexOrder> orders = new List<IForexOrder>(_broker.Orders);
 
-				foreach (Order p in positions)
+				foreach (Order p in orders)
 				{
 					if (selectedOrder == p.OrderId)
 					{
