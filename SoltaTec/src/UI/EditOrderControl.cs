@@ -757,7 +757,7 @@ namespace SoltaTec.UI
 			if (IsNewOrder == true)
 				ddlCurrencyPair_SelectedIndexChanged(null, null);
 
-			// This picks the main row's basis from the saved default order type: Limit for Market
+			// This picks the main row's basis from the saved default order type: Limit for Single
 			// or OCO, Stop otherwise. The selection then fires ddlOrderBasis_SelectedIndexChanged,
 			// which applies the default pips again.
 			if (IsNewOrder == true && _broker.ApplicationManager != null && _broker.ApplicationManager.Settings != null)
