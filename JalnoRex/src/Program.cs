@@ -73,8 +73,7 @@ internal static partial class LogPathConfigurator
 
         InitializeLogPaths();
         
-        string temp = "-key:";
-        LogWriter.WriteUserLog(temp + args.Length);
+        LogWriter.WriteUserLog("-key:" + args.Length);
             
         Application.EnableVisualStyles();
         Application.SetCompatibleTextRenderingDefault(false);
@@ -116,8 +115,7 @@ internal static partial class LogPathConfigurator
         }
         catch (Exception ex)
         {
-            string temp = "CheckSingleInstance() - Cause: ";
-            LogWriter.WriteUserLog(temp + ex);
+            LogWriter.WriteUserLog("CheckSingleInstance() - Cause: " + ex);
         }
 
         if (processes.Length > 1)

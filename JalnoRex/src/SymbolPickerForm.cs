@@ -25,14 +25,13 @@ public sealed partial class SymbolPickerForm : Form
         if (cmbxSbl.SelectedItem == null)
             return null;
 
-        var symbol = cmbxSbl.SelectedItem.ToString();
-        return new Symbol(symbol, chbxSin.Checked, true);
+        return new Symbol(cmbxSbl.SelectedItem.ToString(), chbxSin.Checked, true);
     }
     private void btnApp_Click(object sender, EventArgs e)
     {
         if (String.IsNullOrEmpty(cmbxSbl.Text))
         {
-            var result = MessageBox.Show("Please select symbol", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            MessageBox.Show("Please select symbol", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             cmbxSbl.Focus(); return;
         }
 
