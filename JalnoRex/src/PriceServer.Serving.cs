@@ -19,7 +19,7 @@ public sealed partial class PriceServer
         _ssocListener = new Socket(_ipAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
         _ssocListener.Bind(new IPEndPoint(_ipAddress, _iPort));
         _ssocListener.Listen(10);
-        _sGreatString = "JalnoRex " + typeof(PriceServer).Assembly.GetName().Version;
+        _sGreeting = "JalnoRex " + typeof(PriceServer).Assembly.GetName().Version;
         _bwWorker.RunWorkerAsync();
 
         EventHandler handler = _serverStarted;
@@ -60,7 +60,7 @@ public sealed partial class PriceServer
                 // greeting and none sent after it is missed.
                 lock (_listClients)
                 {
-                    if (client.SendLine(_sGreatString))
+                    if (client.SendLine(_sGreeting))
                     {
                         _iLogged++;
                         _sLoggedInfo = client.RemoteEndPoint + " " + DateTime.Now.ToString(CultureInfo.InvariantCulture);

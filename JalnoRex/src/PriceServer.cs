@@ -25,7 +25,7 @@ public sealed partial class PriceServer
 
     int _iLogged;
 
-    string _sGreatString = string.Empty;
+    string _sGreeting = string.Empty;
 
     string _sLoggedInfo;
 

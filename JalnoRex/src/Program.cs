@@ -109,8 +109,8 @@ internal static partial class LogPathConfigurator
             if (Process.GetCurrentProcess().MainModule != null)
             {
                 string moduleName = Process.GetCurrentProcess().MainModule.ModuleName;
-                string extension = Path.GetFileNameWithoutExtension(moduleName);
-                processes = Process.GetProcessesByName(extension);
+                string processName = Path.GetFileNameWithoutExtension(moduleName);
+                processes = Process.GetProcessesByName(processName);
             }
         }
         catch (Exception ex)
