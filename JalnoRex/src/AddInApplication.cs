@@ -34,27 +34,27 @@ sealed partial class AddInApplication : IApplication
             // Lock-free subscribe: combine with the value last read and store it only if the field
             // is unchanged. If another thread changed it in between, CompareExchange returns the
             // newer delegate and the loop tries again, so no concurrent add is lost.
-            ConnectedEventHandler tmp1 = this._brokerConnected, tmp2;
+            ConnectedEventHandler current = this._brokerConnected, expected;
             do
             {
-                tmp2 = tmp1;
-                tmp1 = System.Threading.Interlocked.CompareExchange<ConnectedEventHandler>(
-                    ref this._brokerConnected, (ConnectedEventHandler)System.Delegate.Combine(tmp2, value), tmp2);
+                expected = current;
+                current = System.Threading.Interlocked.CompareExchange<ConnectedEventHandler>(
+                    ref this._brokerConnected, (ConnectedEventHandler)System.Delegate.Combine(expected, value), expected);
             }
-            while (tmp1 != tmp2);
+            while (current != expected);
         }
         remove
         {
             // Same compare-and-swap loop as add; Delegate.Remove returns null when the last
             // handler goes, which leaves the event empty.
-            ConnectedEventHandler tmp1 = this._brokerConnected, tmp2;
+            ConnectedEventHandler current = this._brokerConnected, expected;
             do
             {
-                tmp2 = tmp1;
-                tmp1 = System.Threading.Interlocked.CompareExchange<ConnectedEventHandler>(
-                ref this._brokerConnected, (ConnectedEventHandler)System.Delegate.Remove(tmp2, value), tmp2);
+                expected = current;
+                current = System.Threading.Interlocked.CompareExchange<ConnectedEventHandler>(
+                ref this._brokerConnected, (ConnectedEventHandler)System.Delegate.Remove(expected, value), expected);
             }
-            while (tmp1 != tmp2);
+            while (current != expected);
         }
     }
 
@@ -63,25 +63,25 @@ sealed partial class AddInApplication : IApplication
         add
         {
             // Same lock-free pattern as BrokerConnected.
-            DisconnectedEventHandler tmp1 = this._brokerDisconnected, tmp2;
+            DisconnectedEventHandler current = this._brokerDisconnected, expected;
             do
             {
-                tmp2 = tmp1;
-                tmp1 = System.Threading.Interlocked.CompareExchange<DisconnectedEventHandler>(
-                        ref this._brokerDisconnected, (DisconnectedEventHandler)System.Delegate.Combine(tmp2, value), tmp2);
+                expected = current;
+                current = System.Threading.Interlocked.CompareExchange<DisconnectedEventHandler>(
+                        ref this._brokerDisconnected, (DisconnectedEventHandler)System.Delegate.Combine(expected, value), expected);
             }
-            while (tmp1 != tmp2);
+            while (current != expected);
         }
         remove
         {
-            DisconnectedEventHandler tmp1 = this._brokerDisconnected, tmp2;
+            DisconnectedEventHandler current = this._brokerDisconnected, expected;
             do
             {
-                tmp2 = tmp1;
-                tmp1 = System.Threading.Interlocked.CompareExchange<DisconnectedEventHandler>(
-                        ref this._brokerDisconnected, (DisconnectedEventHandler)System.Delegate.Remove(tmp2, value), tmp2);
+                expected = current;
+                current = System.Threading.Interlocked.CompareExchange<DisconnectedEventHandler>(
+                        ref this._brokerDisconnected, (DisconnectedEventHandler)System.Delegate.Remove(expected, value), expected);
             }
-            while (tmp1 != tmp2);
+            while (current != expected);
         }
     }
     #endregion
