@@ -249,7 +249,7 @@ namespace JalnoRex.ORM
             try
             {
                 // Filters the symbol's rates to those at its maximum moment and takes the first;
-                // Max on no rows throws and the symbol gives null via the catch.
+                // a symbol with no rates never reaches Max and gives null from FirstOrDefault.
                 return DataStore.AllRates.Where(rate => rate.Symbol == symbolName).Where(rate =>
                     rate.Moment == DataStore.AllRates.Where(i => i.Symbol == symbolName).Max(i => i.Moment)).FirstOrDefault();
             }

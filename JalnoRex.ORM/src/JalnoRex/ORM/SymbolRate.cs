@@ -192,8 +192,8 @@ namespace JalnoRex.ORM
             buffer.Append(Convert.ToString(this.Ask, convertProvider) + separator + "\"");
             buffer.Append(Convert.ToString(this.High, convertProvider) + separator + "\"");
             buffer.Append(Convert.ToString(this.Low, convertProvider) + separator + "\"");
-            // MinLot, MaxLot, LotSize and Spread have private getters, so this output is the only
-            // way their values leave the object.
+            // MinLot, MaxLot, LotSize and Spread have private getters, so besides TradeMode and
+            // TradeVolume this output is the only way their values leave the object.
             buffer.Append(Convert.ToString(this.MinLot, convertProvider) + separator + "\"");
             buffer.Append(Convert.ToString(this.MaxLot, convertProvider) + separator + "\"");
             buffer.Append(Convert.ToString(this.LotSize, convertProvider) + separator + "\"");
