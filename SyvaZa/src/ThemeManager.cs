@@ -68,9 +68,8 @@ namespace SyvaZa
                 do
                 {
                     handler2 = themeChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
                     themeChanged = System.Threading.Interlocked.CompareExchange(
-                        ref _themeChanged, handler3, handler2);
+                        ref _themeChanged, (EventHandler)Delegate.Combine(handler2, value), handler2);
                 }
                 while ((themeChanged != handler2));
             }
@@ -81,9 +80,8 @@ namespace SyvaZa
                 do
                 {
                     handler2 = themeChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
                     themeChanged = System.Threading.Interlocked.CompareExchange(
-                        ref _themeChanged, handler3, handler2);
+                        ref _themeChanged, (EventHandler)Delegate.Remove(handler2, value), handler2);
                 }
                 while ((themeChanged != handler2));
             }
