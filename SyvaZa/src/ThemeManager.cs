@@ -63,27 +63,27 @@ namespace SyvaZa
         {
             add
             {
-                EventHandler handler2;
-                EventHandler themeChanged = _themeChanged;
+                EventHandler expected;
+                EventHandler current = _themeChanged;
                 do
                 {
-                    handler2 = themeChanged;
-                    themeChanged = System.Threading.Interlocked.CompareExchange(
-                        ref _themeChanged, (EventHandler)Delegate.Combine(handler2, value), handler2);
+                    expected = current;
+                    current = System.Threading.Interlocked.CompareExchange(
+                        ref _themeChanged, (EventHandler)Delegate.Combine(expected, value), expected);
                 }
-                while ((themeChanged != handler2));
+                while (current != expected);
             }
             remove
             {
-                EventHandler handler2;
-                EventHandler themeChanged = _themeChanged;
+                EventHandler expected;
+                EventHandler current = _themeChanged;
                 do
                 {
-                    handler2 = themeChanged;
-                    themeChanged = System.Threading.Interlocked.CompareExchange(
-                        ref _themeChanged, (EventHandler)Delegate.Remove(handler2, value), handler2);
+                    expected = current;
+                    current = System.Threading.Interlocked.CompareExchange(
+                        ref _themeChanged, (EventHandler)Delegate.Remove(expected, value), expected);
                 }
-                while ((themeChanged != handler2));
+                while (current != expected);
             }
         }
 
