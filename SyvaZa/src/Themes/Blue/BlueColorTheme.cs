@@ -276,7 +276,7 @@ namespace SyvaZa.Themes.Blue
         WatchListSelectedBackgroundImage = new Bitmap(ThemeManager.myAssembly.GetManifestResourceStream("SyvaZa.Themes.Blue.Images.WLSelected.png"));
 
         // From here on the chart values are WPF (System.Windows.Media) types, not System.Drawing,
-        // because the chart is rendered with WPF. Up and volume use the same Red.
+        // because the chart is rendered with WPF. Down and volume use the same Red.
         ChartUpColor = Colors.Green;
         ChartDownColor = Colors.Red;
         ChartVolumeColor = Colors.Red;
