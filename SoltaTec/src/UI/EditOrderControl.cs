@@ -1369,7 +1369,7 @@ namespace SoltaTec.UI
 		{
 			// Stops price ticks from rewriting these fields while the defaults are being applied.
 			stopRate++;
-			decimal defaultPips = (decimal)(ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
+			decimal defaultPips = ddlOrderBasis.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop;
 			if (ddlBuySell.SelectedIndex == (int)AddInFramework.BuySellMode.Buy)
 				defaultPips *= -1;
 			_ncbPips(defaultPips);
@@ -1383,7 +1383,7 @@ namespace SoltaTec.UI
 		private void OrderParamsChanged_1(object sender, EventArgs e)
 		{
 			stopRate++;
-			decimal defaultPips = (decimal)(ddlOrderBasis_1.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
+			decimal defaultPips = ddlOrderBasis_1.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop;
 			if (ddlBuySell_1.SelectedIndex ==  (int)AddInFramework.BuySellMode.Buy)
 				defaultPips *= -1;
 			_ncbPips_1(defaultPips);
@@ -1397,7 +1397,7 @@ namespace SoltaTec.UI
 		private void OrderParamsChanged_2(object sender, EventArgs e)
 		{
 			stopRate++;
-			decimal defaultPips = (decimal)(ddlOrderBasis_2.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop);
+			decimal defaultPips = ddlOrderBasis_2.SelectedIndex == (int)AddInFramework.OrderBasis.Limit ? DefaultLimit : DefaultStop;
 			if (ddlBuySell_2.SelectedIndex == (int)AddInFramework.BuySellMode.Buy )
 				defaultPips *= -1;
 			_ncbPips_2(defaultPips);
