@@ -32,7 +32,7 @@ sealed partial class AddInApplication
             try
             {
                 Type brokerType = Assembly.LoadFrom(brokerAssembly).GetTypes().First(type => typeof(IBroker).IsAssignableFrom(type) && !type.IsAbstract);
-                IBroker broker = (IBroker)Activator.CreateInstance(brokerType, (IApplication)this);
+                IBroker broker = (IBroker)Activator.CreateInstance(brokerType, this);
                 IActionResponse response = brokerCredentials == null ? broker.Connect() : broker.Connect(brokerCredentials);
                 ConnectedEventHandler handler = _brokerConnected;
                 if (response != null && response.Success && handler != null)
